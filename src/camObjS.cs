@@ -1,0 +1,41 @@
+/*
+ * Makes this object trail the hero by copying the hero's position in LateUpdate, after the hero
+ * has moved that frame, with fixed offsets of 0.5 up and 1 forward on z.
+ */
+using UnityEngine;
+[System.Serializable]
+public class camObjS : MonoBehaviour
+{
+    public GameObject hero;
+    public Transform heroT;
+    public Transform myT;
+
+    public void Start()
+    {
+        myT = transform;
+        hero = GameObject.Find("hero");
+        heroT = hero.transform;
+    }
+
+
+    public void LateUpdate()
+    {
+        // The null check stops the following once the hero has been destroyed.
+        if (hero != null)
+        {
+            float xx = heroT.position.x;
+            Vector3 dd = myT.position;
+            dd.x = xx;
+            myT.position = dd;
+            // For example, a hero at (3, 1, 10) puts this object at (3, 1.5, 11).
+            float vv = heroT.position.y + 0.5f;
+            Vector3 ZZ = myT.position;
+            ZZ.y = vv;
+            myT.position = ZZ;
+            float ff = heroT.position.z + 1;
+            Vector3 gg = myT.position;
+            gg.z = ff;
+            myT.position = gg;
+        }
+    }
+}

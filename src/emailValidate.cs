@@ -1,0 +1,30 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[System.Serializable]
+public class emailValidate : MonoBehaviour
+{
+    public bool result;
+    public string toCheck;
+
+    public virtual void Update()
+    {
+        if (Input.GetKeyUp("v"))
+        {
+            result = VerifyEmailAddress(toCheck);
+            print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Checked ", toCheck), " result is "), result));
+        }
+    }
+
+    public static bool VerifyEmailAddress(string address)
+    {
+        string[] parts = null;
+        string[] complexParts = null;
+        parts = address.Split(new char[] {"@"[0]});
+        return ((parts.Length == 2) && ((complexParts = parts[1].Split(new char[] {"."[0]})).Length >= 2)) && (complexParts[complexParts.Length - 1].Length != 0);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,27 @@
+[System.Serializable]
+public class frame : UnityEngine.MonoBehaviour
+{
+    public string txt2no;
+    public UnityEngine.GUIText yourGUItext;
+    public float deltaTime;
+    public float fps;
+    public int frameCount;
+    public float nextUpdate;
+    public float fpss;
+    public float updateRate = 4f;
+
+    virtual public void Update() {
+        this.deltaTime += UnityEngine.Time.deltaTime;
+        this.deltaTime /= ((int)(2));
+        this.fpss = ((float)(1) / this.deltaTime);
+        this.frameCount++;
+        if (!(UnityEngine.Time.time <= this.nextUpdate)) {
+            this.nextUpdate = UnityEngine.Time.time + (float)1.0 / this.updateRate;
+            this.fpss = ((float)(this.frameCount * updateRate));
+            this.frameCount = 0;
+        }
+
+        this.txt2no = this.fpss.ToString();
+        ((UnityEngine.GUIText)(((UnityEngine.Component)(this)).GetComponent<UnityEngine.GUIText>())).text = txt2no;
+    }
+}
