@@ -251,6 +251,7 @@ public class guiMain : MonoBehaviour
 
     public virtual void rr()
     {
+        loggedIn = ((currentUserS) GameObject.Find("currentUser").GetComponent(typeof(currentUserS))).loggedIn;
         if (!loggedIn)
         {
             Application.LoadLevel("dashboard");

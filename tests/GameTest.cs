@@ -1,0 +1,62 @@
+// Runs each test on a fresh world: the example's scenes, a game server stand-in of its own on a
+// free loopback port (the game's URLs reach it through the proxy setting), no other address.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest : IDisposable
+{
+    protected readonly GameServer server;
+
+    protected GameTest()
+    {
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        Scenes.Register();
+        Host.Reset();
+        UnityEngine.Random.InitState(7);
+        server = new GameServer(Path.Combine(AppContext.BaseDirectory, "data"));
+        server.Start(0);
+        Online();
+    }
+
+    public void Dispose() { server.Stop(); }
+
+    protected void Online() { HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port); }
+
+    // Points the game at a loopback port where nothing listens: every request is refused at once.
+    protected static void Offline()
+    {
+        TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+    }
+
+    protected static GameObject Find(string name) { return Host.FindAny(name); }
+    protected static T Get<T>(string name) { return Find(name).GetComponent<T>(); }
+
+    // A war as the player starts it: loaded, and the swipe help closed when it shows after 2 s.
+    protected static heroS StartWar(string scene)
+    {
+        Host.Load(scene);
+        Host.Wait(2.1f);
+        Find("controller").SendMessage("release4mUserinfo");
+        return Get<heroS>("hero");
+    }
+
+    // Errors other than those the first commit is known to log (GAPS.md, section 5).
+    protected static void NoErrors()
+    {
+        string[] errors = Host.log.Where(l => !l.StartsWith("Log:") && !l.Contains("blst has no receiver") && !l.Contains("multiTouchS.alm")).ToArray();
+        Assert.True(errors.Length == 0, string.Join("\n", errors));
+    }
+}
