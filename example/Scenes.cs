@@ -106,6 +106,17 @@ public static class Scenes
         noNet.AddComponent<noNetMsg>().noNetMes = mes;
     }
 
+    // The login form (uGUI), shown over the scene when its canvas is enabled.
+    static GameObject UserInputs()
+    {
+        GameObject inputs = Obj("userInputs");
+        inputs.AddComponent<Canvas>().enabled = false;
+        GameObject invalid = Obj("invalidIDPASS", inputs);
+        invalid.AddComponent<Image>();
+        invalid.AddComponent<UnityEngine.UI.Button>();
+        return inputs;
+    }
+
     // ---- dashboard ----
     static void Dashboard()
     {
@@ -155,7 +166,7 @@ public static class Scenes
         g.nextBtn = Button("nextBtn", g.howitworks_grp_p, 0.85f, 0.1f, 0.15f, 0.12f);
         g.contestRulesText = Inactive("contestRulesText");
         g.InvalidIDPASS = Button("InvalidIDPASS", null, 0.5f, 0.5f, 0.4f, 0.2f, false);
-        g.userInputs = Inactive("userInputs");
+        g.userInputs = UserInputs();
         g.back = Button("back", null, 0.08f, 0.92f, 0.12f, 0.1f, false);
 
         GameObject net = Obj("checkNet");
@@ -171,6 +182,7 @@ public static class Scenes
         ci.offline = Inactive("offline");
         ci.currentUser = GameObject.Find("currentUser");
         ci.guiMain = g.gameObject;
+        g.checkNet = net;
         ci.loading = Obj("loading");
         loading ld = ci.loading.AddComponent<loading>();
         ld.loadingF = ci.loading.AddComponent<GUITexture>();
@@ -196,11 +208,7 @@ public static class Scenes
     {
         Common();
         Kept("getUser", go => { go.AddComponent<getUserS>(); go.AddComponent<getUser4mNet>(); go.AddComponent<dataInserter>(); });
-        GameObject inputs = Obj("userInputs");
-        inputs.AddComponent<Canvas>().enabled = false;
-        GameObject invalid = Obj("invalidIDPASS", inputs);
-        invalid.AddComponent<Image>();
-        invalid.AddComponent<UnityEngine.UI.Button>();
+        UserInputs();
         Obj("ChartboostExample").AddComponent<AdInterstitial>();
         GameObject admob = Obj("add_admob");
         admob.AddComponent<add_admob>();

@@ -1,14 +1,21 @@
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class DashboardTests : GameTest
 {
-    [Fact]
-    public void D1_keys_open_and_close_pages_and_cycle_how_it_works()
+    static guiMain Dashboard()
     {
         Host.Load("dashboard");
         Host.Step();
+        return Get<guiMain>("guiMain");
+    }
 
+    [Fact]
+    public void D1_keys_open_and_close_pages_and_cycle_how_it_works()
+    {
+        Dashboard();
         Host.Press(KeyCode.K);
         Assert.True(Find("bankPage").activeSelf);
         Assert.False(Find("dashBoard").activeSelf);
@@ -24,5 +31,214 @@ public class DashboardTests : GameTest
         Assert.False(Find("how4").activeSelf);
         Assert.Equal(1, Get<guiMain>("guiMain").h);
         NoErrors();
+    }
+
+    [Theory]
+    [InlineData(KeyCode.P, "prizePage")]
+    [InlineData(KeyCode.O, "top100")]
+    [InlineData(KeyCode.F, "freeStuf")]
+    public void D1_back_closes_each_main_page(KeyCode key, string page)
+    {
+        Dashboard();
+        Host.Press(key);
+        Assert.True(Find(page).activeSelf);
+        Assert.True(Find("dimmer").activeSelf);
+        Host.Press(KeyCode.B);
+        Assert.False(Find(page).activeSelf);
+        Assert.False(Find("dimmer").activeSelf);
+        Assert.True(Find("mainBtns").activeSelf);
+    }
+
+    [Fact]
+    public void D1_how_it_works_works_and_rules_pages_go_back_one_level()
+    {
+        guiMain g = Dashboard();
+        Host.Press(KeyCode.H);
+        Assert.True(g.pageHow && Find("register").activeSelf && Find("howitworks").activeSelf);
+        Host.Press(KeyCode.W);
+        Assert.True(g.pageWorks && Find("howitworks_grp_p").activeSelf && !Find("register").activeSelf);
+        Host.Press(KeyCode.B);
+        Assert.True(g.pageHow && !g.pageWorks && !Find("howitworks_grp_p").activeSelf);
+        Host.Press(KeyCode.C);
+        Assert.True(g.pageRules && Find("contestRulesText").activeSelf);
+        Host.Press(KeyCode.B);
+        Assert.True(g.pageHow && !Find("contestRulesText").activeSelf);
+        Host.Press(KeyCode.B);
+        Assert.False(g.pageHow);
+        Assert.True(Find("mainBtns").activeSelf);
+    }
+
+    [Fact]
+    public void D1_register_reloads_dashboard_unless_logged_in()
+    {
+        Dashboard();
+        Host.Press(KeyCode.R);
+        Assert.False(Find("alreadyLoggedIn").activeSelf);
+        Assert.Contains("Info: dashboard", "Info: " + Application.loadedLevelName);
+
+        Get<currentUserS>("currentUser").loggedIn = true;
+        Host.Press(KeyCode.R);
+        Assert.True(Find("alreadyLoggedIn").activeSelf);
+        Assert.False(Find("register").activeSelf);
+        Host.Press(KeyCode.Y);
+        Assert.False(Find("alreadyLoggedIn").activeSelf);
+        Assert.True(Find("register").activeSelf);
+    }
+
+    [Fact]
+    public void D1_touches_on_page_buttons_and_welcome_notes_grow_to_half()
+    {
+        guiMain g = Dashboard();
+        Host.Press(KeyCode.G);
+        Host.Tap(80, 48);                      // m1_bank
+        Assert.True(g.pageBank && Find("bankPage").activeSelf);
+        Host.Tap(64, 442);                     // back
+        Assert.False(g.pageBank);
+        Host.Touch(TouchPhase.Began, 560, 48); Host.Step();
+        Host.Touch(TouchPhase.Ended, 560, 48); Host.Step();   // m4_how answers the touch's end
+        Assert.True(g.pageHow);
+
+        Find("guiMain").SendMessage("welcomeNoteF");
+        Host.Wait(1);
+        Assert.Equal(0.5f, Find("userold").transform.localScale.x);
+        Assert.Equal(0.5f, Find("usernew").transform.localScale.y);
+    }
+
+    [Fact]
+    public void D2_guest_play_names_the_guest_and_opens_the_dashboard()
+    {
+        Dashboard();
+        Host.Press(KeyCode.G);
+        NoErrors();
+        Assert.Equal("Guest", Get<currentUserS>("currentUser").userName);
+        Assert.Equal("Guest", Get<GUIText>("userName").text);
+        Assert.True(Find("dashBoard").activeSelf && Find("mainBtns").activeSelf);
+        Assert.False(Find("mainBG").activeSelf || Find("canvas").activeSelf || Find("loginAsGuestBG").activeSelf);
+        NoErrors();
+    }
+
+    [Fact]
+    public void D2_no_net_and_before_offline_handlers()
+    {
+        Dashboard();
+        Find("checkNet").SendMessage("noNetMsg");
+        Assert.False(Find("loading").activeSelf);
+        Assert.True(Find("nointernet").activeSelf && Find("offline").activeSelf);
+        Find("checkNet").SendMessage("beforeOfflineEnabled");
+        Assert.False(Find("mainBG").activeSelf || Find("canvas").activeSelf || Find("guestloginBtn").activeSelf);
+    }
+
+    [Fact]
+    public void D6_key_v_prints_the_email_check()
+    {
+        Dashboard();
+        Host.Press(KeyCode.V);
+        Assert.Contains("Log: Checked player@mail.example result is True", Host.log);
+    }
+
+    [Theory]
+    [InlineData("player.mail.example", false)]
+    [InlineData("a@b@mail.example", false)]
+    [InlineData("player@mail.", false)]
+    [InlineData("player@example", false)]
+    [InlineData("player@mail.example", true)]
+    public void D6_email_rule(string address, bool valid)
+    {
+        Assert.Equal(valid, emailValidate.VerifyEmailAddress(address));
+        Assert.Equal(valid, getUserS.VerifyEmailAddress(address));
+    }
+
+    [Fact]
+    public void D7_user_name_display_follows_the_current_user_after_a_load()
+    {
+        Dashboard();
+        Get<currentUserS>("currentUser").userName = "ann@mail.example";
+        Application.LoadLevel("dashboard");
+        Host.Step();
+        Host.Wait(2.1f);
+        Assert.Equal("ann@mail.example", Get<GUIText>("userName").text);
+    }
+
+    [Fact]
+    public void D8_balance_display_shows_the_amount_every_second()
+    {
+        Dashboard();
+        Host.Wait(2.1f);
+        Assert.Equal("250", Get<Text>("balance").text);
+        Get<balanceNS>("balance").balanceAmt = 75.5f;
+        Host.Wait(1);
+        Assert.Equal("75.5", Get<Text>("balance").text);
+    }
+
+    [Fact]
+    public void D9_bank_buttons_switch_deposit_and_withdraw()
+    {
+        Dashboard();
+        Host.Press(KeyCode.K);
+        Assert.False(Find("wid100").activeSelf);
+        Find("bankPage").SendMessage("widr");
+        Assert.Equal(1, Get<bankS>("bankPage").depOrwid);
+        Assert.True(Find("wid500").activeSelf && !Find("dep500").activeSelf);
+        Find("bankPage").SendMessage("depo");
+        Assert.Equal(0, Get<bankS>("bankPage").depOrwid);
+        Assert.True(Find("dep10000").activeSelf && !Find("wid10000").activeSelf);
+    }
+
+    [Fact]
+    public void D10_loading_bar_grows_and_wraps_at_half_the_screen()
+    {
+        Dashboard();
+        GUITexture bar = Get<GUITexture>("loading");
+        Host.Wait(1);
+        Assert.InRange(bar.pixelInset.width, 150, 200);
+        Host.Wait(1.3f);
+        Assert.InRange(bar.pixelInset.width, 0, 60);
+    }
+
+    [Fact]
+    public void D10_loading_bar_is_hidden_at_once_for_an_old_user()
+    {
+        Host.Load("dashboard");
+        Get<loading>("loading").oldUser = true;
+        Host.Step();
+        Assert.False(Find("loading").activeSelf);
+    }
+
+    [Fact]
+    public void D11_space_switches_scenes_and_icon4_starts_the_wars()
+    {
+        Dashboard();
+        Host.Press(KeyCode.Space);
+        Assert.Equal("s1", Application.loadedLevelName);
+        Host.Press(KeyCode.Space);
+        Assert.Equal("dashboard", Application.loadedLevelName);
+
+        Host.Press(KeyCode.G);
+        Host.Tap(400, 240);
+        Assert.Equal("s1", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void D12_icons_scale_by_distance_and_a_drag_turns_the_dashboard()
+    {
+        Dashboard();
+        Host.Press(KeyCode.G);
+        Host.Step();
+        Assert.Equal(0.1f, Find("icon4").transform.localScale.x, 3);
+        Assert.Equal(0.07f, Find("icon1").transform.localScale.z, 3);
+        Host.Drag(200, 100, 500, 100);
+        Assert.NotEqual(0f, Find("dashBoard").transform.eulerAngles.y);
+    }
+
+    [Fact]
+    public void D13_fps_win_code_and_prefs_helpers()
+    {
+        Dashboard();
+        Host.Wait(1);
+        Assert.Equal(60, float.Parse(Get<GUIText>("fps").text), 2);
+        GUIText code = Get<GUIText>("winCode");
+        Assert.Equal(Screen.width / 17, code.fontSize);
+        Assert.Equal(new Vector2(10, Screen.height / 2), code.pixelOffset);
+        Assert.Equal(0, PlayerPrefs.GetInt("bahubaliVar", 5));
     }
 }
