@@ -19,4 +19,21 @@ public class WarTests : GameTest
         Assert.Equal("20", Get<Text>("pointsNo").text);
         Assert.Empty(GameObject.FindObjectsOfType(typeof(coinsS)));
     }
+
+    [Fact]
+    public void W16_banner_five_seconds_after_start_and_interstitial_before_the_map()
+    {
+        Host.Load("scene2");
+        Host.Wait(4.9f);
+        Assert.Equal(0, Get<AdBanner>("add_admob").bannersShown);
+        Host.Wait(0.2f);
+        Assert.Equal(1, Get<AdBanner>("add_admob").bannersShown);
+
+        controllerS c = Get<controllerS>("controller");
+        c.WL = 1;
+        Find("controller").SendMessage("showAddWinOrLose");
+        Assert.Equal(1, Get<AdInterstitial>("ChartboostExample").shown);
+        Assert.Equal(1, c.winOrlose);
+        NoErrors();
+    }
 }
