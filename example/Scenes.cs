@@ -264,7 +264,6 @@ public static class Scenes
         Body(hero, 4).constraints = RigidbodyConstraints.FreezeRotation;
         hero.AddComponent<Animation>();
         Collider<BoxCollider>(hero, 1, 0.6f, 2, 0.6f);
-        Collider<SphereCollider>(hero, 1, 0.3f, 0, 0);
         Collider<CharacterController>(hero, 1, 0, 0, 0, false);
         hero.AddComponent<ThirdPersonController>().enabled = false;
         Obj("rayPos", hero, 0, 1, 0.35f);
@@ -401,6 +400,7 @@ public static class Scenes
         chariot c = ch.AddComponent<chariot>();
         ch.AddComponent<Animation>();
         Collider<SphereCollider>(ch, 1, 1, 0, 0);
+        Collider<BoxCollider>(ch, 0.5f, 2, 1, 2);
         c.bladeRotSpd = 300;
         c.moveXSpd = 2;
         c.holdL = Obj("holdL", ch, -1, 0.5f, 1);

@@ -14,7 +14,7 @@ using Xunit;
 
 public abstract class GameTest : IDisposable
 {
-    protected readonly GameServer server;
+    protected GameServer server;
 
     protected GameTest()
     {
@@ -30,6 +30,19 @@ public abstract class GameTest : IDisposable
     public void Dispose() { server.Stop(); }
 
     protected void Online() { HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port); }
+
+    // The same users, another ad priority list: the online check reads this one.
+    protected void ServeAds(string list)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "ads-" + Guid.NewGuid());
+        Directory.CreateDirectory(dir);
+        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "users.txt"), Path.Combine(dir, "users.txt"));
+        File.WriteAllText(Path.Combine(dir, "unityAddsPriority.txt"), list);
+        server.Stop();
+        server = new GameServer(dir);
+        server.Start(0);
+        Online();
+    }
 
     // Points the game at a loopback port where nothing listens: every request is refused at once.
     protected static void Offline()

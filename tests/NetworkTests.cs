@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -88,19 +86,11 @@ public class NetworkTests : GameTest
     [Fact]
     public void D4_a_short_priority_list_is_offline()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "ads-" + Guid.NewGuid());
-        Directory.CreateDirectory(dir);
-        File.Copy(Path.Combine(AppContext.BaseDirectory, "data", "users.txt"), Path.Combine(dir, "users.txt"));
-        File.WriteAllText(Path.Combine(dir, "unityAddsPriority.txt"), "admob;Robin Hale;chartboost");
-        GameServer shortList = new GameServer(dir);
-        shortList.Start(0);
-        System.Net.Http.HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:" + shortList.Port);
-
+        ServeAds("admob;Robin Hale;chartboost");
         StartWar("scene2");
         Get<controllerS>("controller").isOnline = true;
         Host.Wait(2);
         Assert.False(Get<controllerS>("controller").isOnline);
-        shortList.Stop();
     }
 
     [Fact]

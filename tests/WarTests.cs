@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,6 +11,345 @@ public class WarTests : GameTest
         return GameObject.FindGameObjectsWithTag("enemy").OrderBy(e => Vector3.Distance(e.transform.position, hero.transform.position)).First();
     }
 
+    static int Count(string name) { return GameObject.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name); }
+
+    // Steps frames until the condition holds, for at most the given seconds of game time.
+    static bool Until(Func<bool> condition, float seconds)
+    {
+        for (int i = 0; i < seconds * 60 && !condition(); i++) Host.Step();
+        return condition();
+    }
+
+    static void NoCatapults()
+    {
+        foreach (catapulS c in GameObject.FindObjectsOfType(typeof(catapulS))) UnityEngine.Object.Destroy(c.gameObject);
+        foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
+        Host.Step();
+    }
+
+    // Puts the nearest enemy on the hero's path and runs until the hero meets it.
+    static GameObject EnemyAhead(heroS hero)
+    {
+        GameObject enemy = NearestEnemy(hero);
+        enemy.transform.position = hero.transform.position + new Vector3(0, 0, 2.5f);
+        Assert.True(Until(() => hero.standing, 3));
+        return enemy;
+    }
+
+    static void Teleport(heroS hero, float z)
+    {
+        hero.transform.position = new Vector3(0, 0, z);
+        Host.Step(3);
+    }
+
+    static bool Drawn(string what) { return GUI.drawn.Any(d => d.StartsWith(what + " ")); }
+
+    // ---- W1 title and menus ----
+    [Fact]
+    public void W1_title_play_opens_the_map_and_war1_begins()
+    {
+        Host.Load("scene1");
+        Host.Step();
+        controllerS c = Get<controllerS>("controller");
+        Assert.True(Drawn("Button SkinPlay"));
+        Host.Click(100, 280);
+        Assert.True(c.bgTitleMapBoo && !c.titleBG);
+        Assert.True(Drawn("Button war1"));
+        Host.Click(200, 300);
+        Assert.False(c.bgTitleMapBoo);
+        Assert.Equal(1, Time.timeScale);
+        NoErrors();
+    }
+
+    [Fact]
+    public void W1_about_back_more_pause_resume_sound_and_swipe_help()
+    {
+        Host.Load("scene1");
+        Host.Step();
+        controllerS c = Get<controllerS>("controller");
+        Host.Click(100, 185);
+        Assert.Equal(1, c.about);
+        Host.Click(667, 54);
+        Assert.True(c.titleBG && c.about == 0);
+        Host.Click(100, 90);
+        Assert.Contains("Log: OpenURL https://more-games.example/", Host.log);
+
+        Host.Wait(2.1f);
+        Assert.True(Find("userinfo4swiping").activeSelf);
+        Assert.Equal(0, Time.timeScale);
+        Find("controller").SendMessage("release4mUserinfo");
+        Assert.False(Find("userinfo4swiping").activeSelf);
+
+        c.titleBG = false;
+        Host.Hold(KeyCode.Escape);
+        Host.Release(KeyCode.Escape);
+        Assert.True(c.pause);
+        Assert.Equal(0, Time.timeScale);
+        Host.Click(100, 185);
+        Assert.Equal(2, c.about);
+        Host.Click(667, 54);
+        Assert.True(c.pause);
+        Host.Click(100, 280);
+        Assert.False(c.pause);
+        Assert.Equal(1, Time.timeScale);
+
+        Find("controller").SendMessage("sndF");
+        Assert.Equal(0, AudioListener.volume);
+        Find("controller").SendMessage("sndF");
+        Assert.Equal(1, AudioListener.volume);
+    }
+
+    [Fact]
+    public void W1_maps_offer_the_wars_reached()
+    {
+        StartWar("scene2");
+        controllerS c = Get<controllerS>("controller");
+        c.bgTitleMapBoo = true;
+        Host.Step();
+        Assert.True(Drawn("Button war2") && !Drawn("Button war3"));
+        Host.Click(600, 180);
+        Assert.Equal("scene2", Application.loadedLevelName);
+
+        c = Get<controllerS>("controller");
+        c.wars = 1;
+        c.winOrlose = 2;
+        Host.Step();
+        Assert.True(Drawn("Texture bgTitleMap") && Drawn("Button war1") && !Drawn("Button war2"));
+        c.winOrlose = 1;
+        Host.Step();
+        Assert.True(Drawn("Button war2") && !Drawn("Button war3"));
+        c.wars = 3;
+        Host.Step();
+        Assert.True(Drawn("Button war3"));
+        Host.Click(200, 80);
+        Assert.Equal("scene3", Application.loadedLevelName);
+    }
+
+    // ---- W2 title fly-through ----
+    [Fact]
+    public void W2_title_camera_flies_its_waypoints_then_loads_scene1()
+    {
+        Host.Load("s1");
+        Host.Step();
+        Assert.Equal(0, Time.timeScale);
+        Host.Click(100, 280);
+        Host.Wait(2);
+        Assert.True(Find("titleCam").transform.position.z > 15);
+        Assert.True(Until(() => Application.loadedLevelName == "scene1", 8));
+        NoErrors();
+    }
+
+    // ---- W3 enemy waves ----
+    [Fact]
+    public void W3_fifteen_enemies_ahead_every_four_and_a_half_seconds()
+    {
+        Host.Load("scene1");
+        Host.Step();
+        GameObject[] wave = GameObject.FindGameObjectsWithTag("enemy");
+        Assert.Equal(15, wave.Length);
+        Assert.All(wave, e => Assert.InRange(e.transform.position.z, 14.9f, 30));
+        Assert.All(wave, e => Assert.InRange(e.transform.position.x, -4, 4));
+        Assert.All(wave, e => Assert.Equal("container", e.transform.parent.name));
+        Host.Wait(2.1f);
+        Find("controller").SendMessage("release4mUserinfo");
+        Host.Wait(2.3f);
+        Assert.Equal(15, Find("container").transform.childCount);
+        Assert.Equal(1, Count("health(Clone)"));
+        Host.Wait(0.2f);
+        Assert.Equal(30, Find("container").transform.childCount);
+    }
+
+    [Theory]
+    [InlineData("scene2", 4.3f)]
+    [InlineData("scene3", 4.1f)]
+    public void W3_later_wars_send_waves_sooner(string scene, float gap)
+    {
+        Host.Load(scene);
+        Host.Wait(gap - 0.1f);
+        Assert.Equal(15, Find("container").transform.childCount);
+        Host.Wait(0.2f);
+        Assert.Equal(30, Find("container").transform.childCount);
+    }
+
+    [Fact]
+    public void W3_rocks_monster_villain_and_a_new_chariot()
+    {
+        heroS hero = StartWar("scene2");
+        GameObject ctrl = Find("controller");
+        ctrl.SendMessage("rocksSides");
+        Assert.Equal(200, Count("rock(Clone)"));
+        ctrl.SendMessage("monsterF");
+        Assert.Equal(595, Find("monster1(Clone)").transform.position.z);
+        Assert.Equal(4, Count("health(Clone)"));
+        ctrl.SendMessage("villianF");
+        Assert.Equal(603, Find("villian(Clone)").transform.position.z, 3);
+        ctrl.SendMessage("newChariot");
+        Assert.Equal(hero.transform.position.z + 50, Find("chariot(Clone)").transform.position.z, 3);
+    }
+
+    // ---- W4 hero run and fight ----
+    [Fact]
+    public void W4_hero_runs_strafes_stops_at_an_enemy_fights_and_runs_on()
+    {
+        heroS hero = StartWar("scene1");
+        NoCatapults();
+        Assert.True(hero.transform.position.z > 3);
+        Assert.True(hero.GetComponent<Animation>().IsPlaying("run"));
+        Host.Hold(KeyCode.RightArrow);
+        Host.Wait(0.5f);
+        Host.Release(KeyCode.RightArrow);
+        Assert.InRange(hero.transform.position.x, 0.4f, 0.6f);
+
+        GameObject enemy = EnemyAhead(hero);
+        Assert.True(hero.GetComponent<Animation>().IsPlaying("stand"));
+        Host.Press(KeyCode.UpArrow);
+        Assert.True(hero.crossing || hero.lefting);
+        Assert.True(Find("swordHero").GetComponent<BoxCollider>().enabled);
+        Assert.True(enemy.GetComponent<enemyA>().dying);
+        hero.SendMessage(hero.crossing ? "crossingFun" : "leftingFun");
+        Assert.True(hero.standing);
+
+        Host.Press(KeyCode.DownArrow);
+        Assert.True(hero.kicking || hero.punching);
+        hero.SendMessage(hero.kicking ? "kickingFun" : "punhingFun");
+        foreach (GameObject e in GameObject.FindGameObjectsWithTag("enemy")) UnityEngine.Object.Destroy(e);
+        Assert.True(Until(() => hero.walking, 1.5f));
+        Assert.True(hero.GetComponent<Animation>().IsPlaying("run"));
+    }
+
+    // ---- W5 hero hurt and death ----
+    [Fact]
+    public void W5_enemy_sword_hurts_and_at_zero_the_hero_falls_and_the_war_is_lost()
+    {
+        ServeAds("admob;Robin Hale");
+        heroS hero = StartWar("scene1");
+        NoCatapults();
+        guiS gui = Get<guiS>("GUI1");
+        enemyA enemy = EnemyAhead(hero).GetComponent<enemyA>();
+        Assert.True(Until(() => enemy.standing, 2));
+        GameObject sword = enemy.sword;
+        sword.GetComponent<BoxCollider>().enabled = true;
+        Host.Step(3);
+        Assert.True(hero.paining);
+        Assert.Equal(gui.fullH - gui.ratioH * 5, gui.health, 3);
+        Assert.Equal(gui.health, Get<GUITexture>("healthIn").pixelInset.width);
+
+        hero.SendMessage("painEnd");
+        gui.health = 1;
+        sword.GetComponent<BoxCollider>().enabled = false;
+        enemy.transform.position = hero.transform.position + new Vector3(0, 0, 0.6f);
+        Host.Step(2);
+        sword.GetComponent<BoxCollider>().enabled = true;
+        Host.Step(3);
+        Assert.True(hero.falling);
+        Assert.Equal(0, gui.health);
+        Assert.True(hero.GetComponent<Animation>().IsPlaying("fall"));
+
+        hero.SendMessage("fallEnd");
+        Host.Wait(1.1f);
+        Assert.Null(GameObject.Find("hero"));
+        Assert.Equal(2, Get<controllerS>("controller").winOrlose);
+        Host.Step();
+        Assert.True(Drawn("Texture bgTitleMap") && Drawn("Button war1"));
+    }
+
+    [Fact]
+    public void W5_catapult_and_monster_balls_hurt_the_hero()
+    {
+        heroS hero = StartWar("scene2");
+        GameObject catapultBall = Get<catapulS>("catapult").newBall;
+        GameObject monsterBall = Get<distributerS>("controller").monster.GetComponent<monsterS>().ballMonster;
+        NoCatapults();
+        guiS gui = Get<guiS>("GUI1");
+        UnityEngine.Object.Instantiate(catapultBall, hero.transform.position + Vector3.up, Quaternion.identity);
+        Host.Step(3);
+        Assert.True(hero.paining);
+        Assert.Equal(0, Count("catapulBall(Clone)"));
+        Assert.Equal(gui.fullH - gui.ratioH * 5, gui.health, 3);
+
+        hero.SendMessage("painEnd");
+        UnityEngine.Object.Instantiate(monsterBall, hero.transform.position + Vector3.up, Quaternion.identity);
+        Host.Step(3);
+        Assert.True(hero.paining);
+        Assert.Equal(0, Count("BallMonster(Clone)"));
+        Assert.Equal(gui.fullH - gui.ratioH * 10, gui.health, 3);
+    }
+
+    // ---- W6 enemies ----
+    [Fact]
+    public void W6_enemies_walk_at_the_hero_stand_and_attack_when_close_and_leave_behind_it()
+    {
+        heroS hero = StartWar("scene1");
+        NoCatapults();
+        GameObject enemy = NearestEnemy(hero);
+        float z = enemy.transform.position.z;
+        Host.Wait(0.5f);
+        Assert.True(enemy.transform.position.z < z);
+
+        enemy = EnemyAhead(hero);
+        enemyA e = enemy.GetComponent<enemyA>();
+        Assert.True(Until(() => e.standing, 2));
+        e.rdmNo = 3;                                   // the random pick that means the second attack
+        e.rdm = 0;
+        Host.Step();
+        Assert.True(e.attacking2 && e.myAni.IsPlaying("attack2"));
+        Assert.True(e.sword.GetComponent<BoxCollider>().enabled);
+        enemy.SendMessage("attack2End");
+        Assert.True(e.standing && !e.sword.GetComponent<BoxCollider>().enabled);
+
+        enemy.transform.position = hero.transform.position - new Vector3(0, 0, 1);
+        Host.Step(2);
+        Assert.True(enemy == null);
+    }
+
+    [Fact]
+    public void W6_each_weapon_kills_an_enemy_its_own_way()
+    {
+        StartWar("scene3");
+        NoCatapults();
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy").Take(4).ToArray();
+        GameObject hero = Find("hero");
+        GameObject[] weapons =
+        {
+            hero.GetComponent<heroS>().arm1.GetComponent<ballFly>().ball,
+            hero.GetComponent<heroS>().arm2.GetComponent<arrowFly>().arrow,
+        };
+        for (int i = 0; i < 2; i++)
+        {
+            Vector3 at = enemies[i].transform.position + new Vector3(i == 0 ? -0.5f : 0, 1, 0);
+            UnityEngine.Object.Instantiate(weapons[i], at, Quaternion.identity);
+            Host.Step(2);
+            Assert.True(enemies[i].GetComponent<enemyA>().dying);
+        }
+        Find("chariot").transform.position = enemies[2].transform.position - new Vector3(0, 0.5f, 1.5f);
+        Host.Step(2);
+        Assert.True(enemies[2].GetComponent<enemyA>().dying);
+        UnityEngine.Object.Instantiate(hero.GetComponent<heroS>().arm3.GetComponent<carpetFly>().cloth, enemies[3].transform.position, Quaternion.identity);
+        Host.Step(2);
+        Assert.False(enemies[3].GetComponent<enemyA>().canMov);
+        Host.Wait(1.1f);
+        Assert.True(enemies[3] == null);
+    }
+
+    [Fact]
+    public void W6_a_running_chariot_catches_enemies_on_its_holders()
+    {
+        heroS hero = StartWar("scene1");
+        NoCatapults();
+        GameObject ch = Find("chariot");
+        ch.GetComponent<chariot>().runChariot = true;
+        GameObject enemy = NearestEnemy(hero);
+        enemy.transform.position = ch.GetComponent<chariot>().holdR.transform.position - new Vector3(0, 0.5f, 0);
+        Host.Step(3);
+        enemyA e = enemy.GetComponent<enemyA>();
+        Assert.True(e.closed1 && !e.canMov);
+        Assert.Equal(90, e.holdR.transform.localEulerAngles.x, 1);
+        Assert.Same(e.holdR, e.toFollow);
+        enemy.SendMessage("deadEnd");
+        Assert.Equal(0, ch.GetComponent<chariot>().holdR.transform.localEulerAngles.x, 1);
+    }
+
+    // ---- W7 coins and points ----
     [Fact]
     public void W7_coins_of_a_dead_enemy_reach_the_collector_as_points()
     {
@@ -20,6 +360,116 @@ public class WarTests : GameTest
         Assert.Empty(GameObject.FindObjectsOfType(typeof(coinsS)));
     }
 
+    [Fact]
+    public void W7_points_carry_into_the_next_scene_and_erase_to_zero()
+    {
+        StartWar("scene1");
+        GameObject points = Find("pointsNo");
+        foreach (string plus in new[] { "plus20", "plus50", "plus100", "plus1000" }) points.SendMessage(plus);
+        Assert.Equal("1170", points.GetComponent<Text>().text);
+        Find("controller").SendMessage("skipNshowADD");
+        Application.LoadLevel("scene2");
+        Host.Step(2);
+        Assert.Equal("1170", Get<Text>("pointsNo").text);
+        Find("controller").SendMessage("eraseGamePoints");
+        Assert.Equal(0, Get<pointsS>("pointsNo").points);
+        Assert.Equal(0, Get<interSceneS>("interScene").points);
+    }
+
+    // ---- W8 health pickups ----
+    [Fact]
+    public void W8_a_pickup_adds_half_the_bar_capped_and_one_left_behind_is_removed()
+    {
+        heroS hero = StartWar("scene1");
+        NoCatapults();
+        guiS gui = Get<guiS>("GUI1");
+        Host.Wait(1);
+        GameObject pickup = Find("health(Clone)");
+        Assert.Equal(hero.transform.position.z + 9, pickup.transform.position.z, 0);
+        gui.health = 100;
+        pickup.transform.position = hero.transform.position;
+        Host.Step(2);
+        Assert.Equal(100 + gui.fullH / 2, gui.health);
+        Assert.True(pickup == null);
+
+        gui.SendMessage("plus20");
+        gui.SendMessage("plus20");
+        Assert.Equal(gui.fullH, gui.health);
+
+        Find("controller").SendMessage("health4hero");
+        GameObject left = GameObject.FindGameObjectsWithTag("health").Last();
+        left.transform.position = hero.transform.position - new Vector3(0, 0, 21);
+        Host.Wait(3.1f);
+        Assert.True(left == null);
+    }
+
+    // ---- W9 chariot ----
+    [Fact]
+    public void W9_hero_rides_the_chariot_and_eight_catapult_balls_wreck_it()
+    {
+        heroS hero = StartWar("scene1");
+        GameObject ballPrefab = Get<catapulS>("catapult").newBall;
+        NoCatapults();
+        GameObject ch = Find("chariot");
+        chariot c = ch.GetComponent<chariot>();
+        Teleport(hero, 24);
+        Assert.True(hero.onCharoit && c.runChariot);
+        float z = ch.transform.position.z;
+        Quaternion wheel = c.wheelsL.transform.localRotation;
+        Host.Wait(1);
+        Assert.Equal(z + 5, ch.transform.position.z, 0);
+        Assert.Equal(Find("chariotCharPos").transform.position, hero.transform.position);
+        Assert.NotEqual(wheel.eulerAngles, c.wheelsL.transform.localRotation.eulerAngles);
+        Host.Hold(KeyCode.RightArrow);
+        Host.Wait(0.5f);
+        Host.Release(KeyCode.RightArrow);
+        Assert.InRange(ch.transform.position.x, 0.9f, 1.1f);
+        Host.Wait(4);
+        Assert.Equal(0.35f, c.holdL.transform.localScale.x);
+
+        for (int hit = 1; hit <= 8; hit++)
+        {
+            Assert.Equal(hit - 1, c.noofBallsHit);
+            UnityEngine.Object.Instantiate(ballPrefab, ch.transform.position + new Vector3(0, 1, 0), Quaternion.identity);
+            Host.Step(2);
+            foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
+            Host.Step();
+            hero.SendMessage("painEnd");
+        }
+        Assert.True(ch == null);
+        Assert.False(hero.onCharoit);
+        Assert.Equal(1, Count("catapulBallBlast(Clone)"));
+        Assert.Equal(hero.transform.position.z + 50, Find("chariot(Clone)").transform.position.z, 0);
+    }
+
+    // ---- W17 camera follow ----
+    [Fact]
+    public void W17_camera_object_trails_the_hero_until_it_is_gone()
+    {
+        heroS hero = StartWar("scene2");
+        Host.Step();
+        Vector3 expected = hero.transform.position + new Vector3(0, 0.5f, 1);
+        Assert.True(Find("camObj").transform.position == expected);
+        UnityEngine.Object.Destroy(hero.gameObject);
+        Host.Step(2);
+        Vector3 left = Find("camObj").transform.position;
+        Host.Wait(0.5f);
+        Assert.True(Find("camObj").transform.position == left);
+    }
+
+    // ---- W18 door ----
+    [Fact]
+    public void W18_door_sound_then_gone_after_a_second()
+    {
+        StartWar("scene1");
+        Find("door").SendMessage("fallSnd");
+        Host.Step();
+        Assert.Equal(1, Count("doorSnd(Clone)"));
+        Host.Wait(1.1f);
+        Assert.Null(GameObject.Find("door"));
+    }
+
+    // ---- W16 ads ----
     [Fact]
     public void W16_banner_five_seconds_after_start_and_interstitial_before_the_map()
     {

@@ -40,6 +40,7 @@ namespace UnityEngine
     {
         /// <summary>What OnGUI drew in the last frame, for the host: kind, name and screen rect.</summary>
         public static readonly List<string> drawn = new List<string>();
+        internal static bool clickUsed;
 
         // GUI rects run down from the top of the screen; the mouse runs up from the bottom.
         static bool Over(Rect r) { return r.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)); }
@@ -47,7 +48,8 @@ namespace UnityEngine
         public static bool Button(Rect position, string text, GUIStyle style)
         {
             drawn.Add("Button " + (style == null ? "" : style.name) + " " + position);
-            return Input.GetMouseButtonUp(0) && Over(position);
+            if (clickUsed || !Input.GetMouseButtonUp(0) || !Over(position)) return false;
+            return clickUsed = true;
         }
         public static bool RepeatButton(Rect position, string text, GUIStyle style)
         {

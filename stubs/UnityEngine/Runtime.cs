@@ -24,8 +24,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return 800; } }
-        public static int height { get { return 480; } }
+        public static int width { get; internal set; } = 800;
+        public static int height { get; internal set; } = 480;
     }
 
     public enum KeyCode
