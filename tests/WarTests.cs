@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,6 +19,20 @@ public class WarTests : GameTest
     {
         for (int i = 0; i < seconds * 60 && !condition(); i++) Host.Step();
         return condition();
+    }
+
+    // The times at which new objects of that name appear over the given seconds.
+    static List<float> SpawnTimes(string name, float seconds)
+    {
+        HashSet<UnityEngine.Object> seen = new HashSet<UnityEngine.Object>(GameObject.FindObjectsOfType(typeof(Transform)));
+        List<float> times = new List<float>();
+        for (int i = 0; i < seconds * 60; i++)
+        {
+            Host.Step();
+            foreach (Transform t in GameObject.FindObjectsOfType(typeof(Transform)))
+                if (seen.Add(t) && t.name == name) times.Add(Time.time);
+        }
+        return times;
     }
 
     static void NoCatapults()
@@ -440,6 +455,240 @@ public class WarTests : GameTest
         Assert.False(hero.onCharoit);
         Assert.Equal(1, Count("catapulBallBlast(Clone)"));
         Assert.Equal(hero.transform.position.z + 50, Find("chariot(Clone)").transform.position.z, 0);
+    }
+
+    // ---- W10 catapults ----
+    [Fact]
+    public void W10_catapult_fires_every_five_seconds_until_the_hero_is_within_12_and_balls_land()
+    {
+        heroS hero = StartWar("scene1");
+        catapulS cat = Get<catapulS>("catapult");
+        foreach (catapulS other in GameObject.FindObjectsOfType(typeof(catapulS))) if (other != cat) UnityEngine.Object.Destroy(other.gameObject);
+        List<float> shots = SpawnTimes("catapulBall(Clone)", 8.5f);
+        Assert.Equal(new[] { 5f, 10f }, shots.Select(t => (float)Math.Round(t, 1)));
+        Assert.True(Count("ballOnLand(Clone)") >= 1 && Count("mark(Clone)") >= 1);
+
+        hero.transform.position = new Vector3(0, 0, 40);
+        Host.Wait(5);
+        Assert.Empty(SpawnTimes("catapulBall(Clone)", 12));
+    }
+
+    [Theory]
+    [InlineData("scene2", 4f)]
+    [InlineData("scene3", 3.5f)]
+    public void W10_later_wars_fire_sooner(string scene, float gap)
+    {
+        StartWar(scene);
+        UnityEngine.Object.Destroy(Find("catapult"));
+        List<float> shots = SpawnTimes("catapulBall(Clone)", 8);
+        Assert.Equal(gap, shots[1] - shots[0], 1);
+    }
+
+    [Fact]
+    public void W10_target_jitters_near_the_hero()
+    {
+        heroS hero = StartWar("scene1");
+        for (int i = 0; i < 5; i++)
+        {
+            Host.Wait(0.1f);
+            Vector3 d = Find("catapulTar").transform.position - hero.transform.position;
+            Assert.InRange(d.x, -2.1f, 2.1f);
+            Assert.InRange(d.z, -1.1f, 1.1f);
+            Assert.Equal(0, Find("catapulTar").transform.position.y);
+        }
+    }
+
+    // ---- W11 HUD ----
+    [Fact]
+    public void W11_health_bar_tool_layout_and_a_tool_cool_down_slide()
+    {
+        StartWar("scene2");
+        guiS g = Get<guiS>("GUI1");
+        Assert.Equal(g.health, Get<GUITexture>("healthIn").pixelInset.width);
+        Assert.Equal(new Rect(Screen.width - g.wid, 0, g.wid, Screen.height / 6), g.ball.pixelInset);
+        Assert.Equal(Screen.width / 2 - g.wid / 2, g.arrow.pixelInset.x);
+        Assert.Equal(0, g.carpet.pixelInset.x);
+
+        Get<ballFly>("ball").canThrow = false;
+        g.SendMessage("b");
+        Host.Step();
+        Assert.Equal(-128, g.ball.pixelInset.y);
+        Host.Wait(3.8f);
+        Assert.Equal(-128, g.ball.pixelInset.y);
+        Host.Wait(0.3f);
+        Assert.True(Get<ballFly>("ball").canThrow);
+        Assert.True(g.ball.pixelInset.y > -128);
+        Host.Wait(1);
+        Assert.Equal(0, g.ball.pixelInset.y);
+    }
+
+    [Fact]
+    public void W11_villain_mode_slides_the_bar_down_and_brings_joystick_and_hit_button()
+    {
+        StartWar("scene2");
+        guiS g = Get<guiS>("GUI1");
+        g.SendMessage("vill");
+        Assert.True(g.joy.enabled && g.joyBg.enabled && g.hitTxr.enabled);
+        Host.Wait(1.2f);
+        Assert.Equal(0, g.joy.pixelInset.x);
+        Assert.True(g.hitTxr.transform.position.x < 0.7f);
+        Host.Wait(3);
+        Assert.True(g.guiDown.pixelInset.y <= -175);
+
+        g.SendMessage("reAlign3Tools");
+        Host.Wait(2);
+        Assert.Equal(0, g.guiDown.pixelInset.y);
+    }
+
+    [Fact]
+    public void W11_an_unlock_shows_its_picture_pauses_and_continue_enables_the_tool()
+    {
+        Host.SetScreen(480, 800);                      // portrait: the Continue button lies below the picture
+        heroS hero = StartWar("scene1");
+        NoCatapults();
+        Teleport(hero, 59.6f);
+        Assert.True(Get<guiS>("GUI1").arm1Unlk);
+        Assert.True(Drawn("Texture arm1"));
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Find("ball").GetComponent<SphereCollider>().enabled);
+        Host.Click(240, 294);
+        Assert.False(Get<guiS>("GUI1").arm1Unlk);
+        Assert.True(Get<guiS>("GUI1").ball.enabled);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    // ---- W12 weapons ----
+    [Fact]
+    public void W12_a_touch_on_the_armed_ball_throws_it_and_the_cool_down_re_arms_it()
+    {
+        StartWar("scene2");
+        NoCatapults();
+        ballFly tool = Get<ballFly>("ball");
+        Host.Tap(712, 53);
+        GameObject thrown = Find("ball(Clone)");
+        Assert.NotNull(thrown);
+        Assert.False(tool.canThrow);
+        Assert.Equal(1, Get<guiS>("GUI1").dnB);
+        float z = thrown.transform.position.z;
+        Host.Wait(0.5f);
+        Assert.True(thrown.transform.position.z > z + 3);
+        Host.Tap(712, 53);
+        Assert.Equal(1, Count("ball(Clone)"));
+        Host.Wait(4);
+        Assert.True(tool.canThrow);
+    }
+
+    [Fact]
+    public void W12_the_arrow_flies_and_dies_and_the_cloth_waits_for_its_unlock()
+    {
+        StartWar("scene3");
+        NoCatapults();
+        Host.Tap(400, 53);
+        GameObject arrow = Find("arrow(Clone)");
+        Assert.Equal("arrowH", arrow.tag);
+        Assert.Equal(15, arrow.GetComponent<Rigidbody>().velocity.z, 3);
+        Assert.False(Get<arrowFly>("arrows").canThrow);
+        Host.Wait(2.1f);
+        Assert.True(arrow == null);
+
+        Host.Tap(88, 53);
+        Assert.Null(Find("cloth(Clone)"));
+        Find("carpetSwiper").GetComponent<SphereCollider>().enabled = true;
+        Host.Tap(88, 53);
+        Assert.NotNull(Find("cloth(Clone)"));
+        Assert.Equal(1, Get<guiS>("GUI1").dnC);
+        Host.Wait(4.1f);
+        Assert.Null(Find("cloth(Clone)"));
+    }
+
+    // ---- W13 villain fight, W14 monster ----
+    [Fact]
+    public void W13_villain_fight_with_joystick_and_hit_button_to_the_end_of_the_war()
+    {
+        heroS hero = StartWar("scene2");
+        NoCatapults();
+        Teleport(hero, 569.6f);
+        Assert.True(hero.villian && hero.GetComponent<ThirdPersonController>().enabled);
+        SmoothFollow follow = Find("Main Camera").GetComponent<SmoothFollow>();
+        Assert.True(follow.enabled);
+        Assert.Equal(0.5f, follow.height);
+        Assert.True(Find("restricted").activeSelf);
+
+        Host.Hold(KeyCode.UpArrow);
+        Assert.True(Until(() => Find("villian(Clone)") != null, 6));
+        villianS villain = Get<villianS>("villian(Clone)");
+        Assert.True(Until(() => !hero.canWalk, 10));
+        Host.Release(KeyCode.UpArrow);
+        Assert.True(villain.ready);
+
+        Host.Tap(650, 150);
+        Host.Step(2);
+        Assert.Equal(0.95f, villain.healthIN.transform.localScale.x, 3);
+        Assert.True(villain.GetComponent<Animation>().IsPlaying("pain"));
+
+        villain.healthIN.transform.localScale = new Vector3(0.04f, 1, 1);
+        Host.Wait(1.1f);
+        villain.transform.position = hero.transform.position + hero.transform.forward * 0.9f;
+        Host.Tap(650, 150);
+        Host.Step(2);
+        Assert.True(villain.falling && villain.GetComponent<Animation>().IsPlaying("fall"));
+
+        villain.SendMessage("fallingEndFun");
+        Host.Wait(4.1f);
+        Assert.True(villain == null);
+        Host.Wait(5.1f);
+        Assert.True(Get<pointsS>("pointsNo").points >= 1000);
+        Assert.True(Get<win100>("win100").enabled);
+    }
+
+    [Fact]
+    public void W14_monster_throws_balls_until_the_second_trigger_then_the_villain_comes()
+    {
+        heroS hero = StartWar("scene3");
+        NoCatapults();
+        Teleport(hero, 569.6f);
+        GameObject monster = Find("monster1(Clone)");
+        Assert.True(monster.GetComponent<monsterS>().balling);
+        Assert.True(Until(() => Find("BallMonster(Clone)") != null, 3));
+        GameObject ball = Find("BallMonster(Clone)");
+        float z = ball.transform.position.z;
+        Host.Step(5);
+        Assert.True(ball.transform.position.z < z);
+
+        Teleport(hero, 575.6f);
+        Assert.Equal(902, monster.transform.position.z);
+        Teleport(hero, 580.6f);
+        Assert.False(monster.GetComponent<monsterS>().balling);
+        Assert.Equal(923, monster.transform.position.z);
+        Assert.NotNull(Find("villian(Clone)"));
+        Assert.Empty(SpawnTimes("BallMonster(Clone)", 4));
+    }
+
+    // ---- W15 war end, offline ----
+    [Fact]
+    public void W15_end_line_music_points_win_banner_then_interstitial_and_win_map()
+    {
+        ServeAds("admob;Robin Hale");
+        heroS hero = StartWar("scene1");
+        NoCatapults();
+        Teleport(hero, 119.6f);
+        Assert.Null(Find("endLine"));
+        Host.Wait(6.1f);
+        AudioSource music = Get<AudioSource>("controller");
+        Assert.Equal("endOfLineSnd", music.clip.name);
+        Host.Wait(5);
+        Assert.Equal("menuSnd", music.clip.name);
+        Assert.Equal("1000", Get<Text>("pointsNo").text);
+        Assert.True(Get<win100>("win100").enabled);
+        Host.Wait(0.3f);
+        Assert.Equal(1, Get<RectTransform>("win100").localScale.x);
+        Host.Wait(2.6f);
+        Assert.Equal(1, Get<controllerS>("controller").WL);
+        Assert.Equal(1, Get<AdInterstitial>("ChartboostExample").shown);
+        Assert.Equal(1, Get<controllerS>("controller").winOrlose);
+        Host.Step();
+        Assert.True(Drawn("Button war2"));
+        NoErrors();
     }
 
     // ---- W17 camera follow ----
