@@ -33,6 +33,7 @@ public class multiTouchS : UnityEngine.MonoBehaviour {
 					}
 					// Any ending touch stops the hero, even one outside the joystick.
 					hero.GetComponent<UnityEngine.Rigidbody>().velocity = hero.transform.forward * 0f;
+					continue;
 				}
 				if (joyTouch == x) {
 					// Horizontal offset is checked first. With fp (300,200) and lp (250,210), x

@@ -639,6 +639,18 @@ public class WarTests : GameTest
         Host.Wait(5.1f);
         Assert.True(Get<pointsS>("pointsNo").points >= 1000);
         Assert.True(Get<win100>("win100").enabled);
+
+        ThirdPersonController tpc = hero.GetComponent<ThirdPersonController>();
+        float z = hero.transform.position.z;
+        Host.Touch(TouchPhase.Began, 200, 200); Host.Step();
+        Host.Touch(TouchPhase.Moved, 200, 380); Host.Step();
+        Assert.True(hero.walking && tpc.h == 0 && tpc.v == 90);
+        Host.Touch(TouchPhase.Moved, 200, 380); Host.Wait(0.5f);
+        Assert.True(hero.transform.position.z > z + 0.7f);
+        Host.Touch(TouchPhase.Ended, 200, 380); Host.Step();
+        Assert.True(hero.standing && tpc.v == 0);
+        Host.Wait(1);
+        Assert.True(Vector3.Distance(follow.transform.position, hero.transform.position) < 4);
     }
 
     [Fact]

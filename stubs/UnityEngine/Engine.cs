@@ -439,6 +439,8 @@ namespace UnityEngine
             }
             Touch(TouchPhase.Ended, x2, y2); Step();
         }
+        /// <summary>Moves the mouse and holds or lets go of its left button from the next frame on.</summary>
+        public static void Mouse(float x, float y, bool held) { Input.SetMouse(new Vector3(x, y, 0), held); }
         public static void Click(float x, float y) { Input.SetMouse(new Vector3(x, y, 0), true); Step(); Input.SetMouse(new Vector3(x, y, 0), false); Step(); }
 
         /// <summary>Finds an object by name, active or not.</summary>
