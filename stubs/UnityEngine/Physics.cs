@@ -50,7 +50,6 @@ namespace UnityEngine
     {
         bool on = true;
         public bool enabled { get { return on; } set { on = value; } }
-        public bool isTrigger;
         public Vector3 center;
 
         public Rigidbody attachedRigidbody

@@ -38,7 +38,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
@@ -169,7 +168,6 @@ namespace UnityEngine
             catch (Exception) { return ""; }
         }
 
-        public bool isDone { get { return reply.IsCompleted; } }
         public string text { get { return reply.Result; } }
         public override bool keepWaiting { get { reply.Wait(); return false; } }
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
