@@ -83,6 +83,13 @@ public class DashboardTests : GameTest
         Host.Press(KeyCode.Y);
         Assert.False(Find("alreadyLoggedIn").activeSelf);
         Assert.True(Find("register").activeSelf);
+
+        Find("InvalidIDPASS").SetActive(true);
+        Host.Press(KeyCode.I);
+        Assert.False(Find("InvalidIDPASS").activeSelf);
+        Assert.True(Find("userInputs").activeSelf);
+        Host.Press(KeyCode.D);
+        Assert.False(Find("usernew").activeSelf || Find("userold").activeSelf || Find("dimmer").activeSelf);
     }
 
     [Fact]

@@ -147,4 +147,16 @@ public class NetworkTests : GameTest
         Assert.StartsWith("1;ann@mail.example;annpass;25;100;", Table());
         NoErrors();
     }
+
+    [Fact]
+    public void W15_a_logged_in_player_has_the_points_saved_at_once()
+    {
+        StartWar("scene2");
+        Host.Wait(2);
+        Login("bob@mail.example", "bobpass");
+        Find("pointsNo").SendMessage("plus50");
+        Find("controller").SendMessage("loseF");
+        Host.Step(2);
+        Assert.StartsWith("1;ann@mail.example;annpass;25;300;2;bob@mail.example;bobpass;10;50", Table());
+    }
 }
