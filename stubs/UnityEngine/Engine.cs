@@ -319,7 +319,6 @@ namespace UnityEngine
                 if (pair.Value is Component && !(pair.Value is Transform)) Remap((Component)pair.Value, map);
             building = was;
             copy.name = src.name + "(Clone)";
-            copy.transform.parent = null;
             if (position.HasValue) { copy.transform.position = position.Value; copy.transform.rotation = rotation.Value; }
             if (!building) foreach (object o in map.Values) if (o is MonoBehaviour) Awake((MonoBehaviour)o);
             return original is GameObject ? copy : (Object)map[original];
@@ -398,7 +397,6 @@ namespace UnityEngine
             PlayerPrefs.Clear();
             AudioListener.volume = 1;
             Application.loadedLevelName = "";
-            Application.openedUrls.Clear();
             GUI.drawn.Clear();
             log.Clear();
         }

@@ -102,11 +102,10 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
-        internal static readonly List<string> openedUrls = new List<string>();
 
         public static string loadedLevelName { get; internal set; } = "";
         public static void LoadLevel(string name) { Engine.pendingLevel = name; }
-        public static void OpenURL(string url) { openedUrls.Add(url); Debug.Log("OpenURL " + url); }
+        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 
         internal static void Log(string text, LogType type)
         {
@@ -150,11 +149,9 @@ namespace UnityEngine
     public class WWW : CustomYieldInstruction
     {
         readonly Task<string> reply;
-        public string url { get; private set; }
 
         public WWW(string url)
         {
-            this.url = url;
             reply = Fetch(url);
         }
 
