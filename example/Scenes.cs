@@ -155,18 +155,21 @@ public static class Scenes
         g.top100 = Inactive("top100");
         g.freeStuf = Inactive("freeStuf");
         g.loginAsGuestBG = Inactive("loginAsGuestBG");
-        g.loginAsGuestTxrBtn = Button("loginAsGuestTxrBtn", null, 0.5f, 0.5f, 0.3f, 0.15f, false);
-        g.alreadyLoggedIn = Button("alreadyLoggedIn", null, 0.5f, 0.5f, 0.5f, 0.2f, false);
-        g.register = Button("register", null, 0.5f, 0.7f, 0.3f, 0.12f, false);
-        g.howitworks = Button("howitworks", null, 0.5f, 0.5f, 0.3f, 0.12f, false);
+        // The page buttons lie off the icons' row across the screen's middle: a tap on them reaches no icon.
+        g.loginAsGuestTxrBtn = Button("loginAsGuestTxrBtn", null, 0.5f, 0.7f, 0.3f, 0.15f, false);
+        g.alreadyLoggedIn = Button("alreadyLoggedIn", null, 0.5f, 0.7f, 0.5f, 0.2f, false);
+        g.register = Button("register", null, 0.5f, 0.8f, 0.3f, 0.12f, false);
+        g.howitworks = Button("howitworks", null, 0.5f, 0.65f, 0.3f, 0.12f, false);
         g.contestRules = Button("contestRules", null, 0.5f, 0.3f, 0.3f, 0.12f, false);
         g.howitworks_grp_p = Inactive("howitworks_grp_p");
         g.howitworks_grp = new GameObject[4];
         for (int i = 0; i < 4; i++) g.howitworks_grp[i] = Inactive("how" + (i + 1), g.howitworks_grp_p);
         g.nextBtn = Button("nextBtn", g.howitworks_grp_p, 0.85f, 0.1f, 0.15f, 0.12f);
         g.contestRulesText = Inactive("contestRulesText");
-        g.InvalidIDPASS = Button("InvalidIDPASS", null, 0.5f, 0.5f, 0.4f, 0.2f, false);
+        g.InvalidIDPASS = Button("InvalidIDPASS", null, 0.5f, 0.7f, 0.4f, 0.2f, false);
         g.userInputs = UserInputs();
+        g.userInputs.GetComponent<Canvas>().enabled = true;    // guiMain shows the form by activating it
+        g.userInputs.SetActive(false);
         g.back = Button("back", null, 0.08f, 0.92f, 0.12f, 0.1f, false);
 
         GameObject net = Obj("checkNet");
@@ -307,13 +310,13 @@ public static class Scenes
         cloth.GetComponent<moveThis>().translationSpeedZ = 6;
         Collider<BoxCollider>(cloth, 0.5f, 3, 1, 1);
 
-        h.arm1 = Obj("ball", cam, 1.5f, -0.9f, 2);
+        h.arm1 = Obj("ball", cam, 0.45f, -0.9f, 2);
         h.arm1.AddComponent<ballFly>().ball = ball;
         h.arm2 = Obj("arrows", cam, 0, -0.9f, 2);
         h.arm2.AddComponent<arrowFly>().arrow = arrow;
-        h.arm3 = Obj("carpetSwiper", cam, -1.5f, -0.9f, 2);
+        h.arm3 = Obj("carpetSwiper", cam, -0.45f, -0.9f, 2);
         h.arm3.AddComponent<carpetFly>().cloth = cloth;
-        foreach (GameObject tool in new[] { h.arm1, h.arm2, h.arm3 }) Collider<SphereCollider>(tool, 0, 0.3f, 0, 0, false);
+        foreach (GameObject tool in new[] { h.arm1, h.arm2, h.arm3 }) Collider<SphereCollider>(tool, 0, 0.2f, 0, 0, false);
         return hero;
     }
 

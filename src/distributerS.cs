@@ -39,7 +39,8 @@ public class distributerS : MonoBehaviour {
 	}
 	public void ene(){
 	s = 0;
-	while (s < 15){
+	int tries = 0;//a wave gives up when no free spot is found
+	while (s < 15 && tries++ < 150){
 	x11 = UnityEngine.Random.Range (hT.position.x - 4, hT.position.x + 4);
 	y11 = 3;
 	z11 = UnityEngine.Random.Range (hT.position.z + 15, hT.position.z + 30);

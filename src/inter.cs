@@ -25,6 +25,7 @@ public class inter : MonoBehaviour
             }
             else
             {
+                Time.timeScale = 1;
                 Application.LoadLevel("dashboard");
             }
         }

@@ -43,9 +43,9 @@ public class BehaviourTests : GameTest
             rc.writeThis = Obj("label").AddComponent<GUIText>();
             rc.createThis = new[] { Host.Prefab("p0"), Host.Prefab("p1"), Host.Prefab("p2") };
         });
-        Host.Mouse(400, 240, true);
+        Host.Mouse(240, 400, true);
         Host.Wait(0.5f);
-        Host.Mouse(400, 240, false);
+        Host.Mouse(240, 400, false);
         Host.Step();
         Assert.True(rc.moveThis.transform.position == new Vector3(0, 0, -0.1f));
         Assert.InRange(Count("p0(Clone)"), 4, 6);
@@ -221,9 +221,9 @@ public class BehaviourTests : GameTest
         Assert.Equal(0, tpc.h);
         Assert.Equal(100, drag.joy.pixelInset.x);
 
-        Host.Mouse(100, 350, true);
-        for (int i = 0; i < 30; i++) { Host.Touch(TouchPhase.Stationary, 100, 350); Host.Step(); }
-        Host.Mouse(100, 350, false);
+        Host.Mouse(100, 668, true);
+        for (int i = 0; i < 30; i++) { Host.Touch(TouchPhase.Stationary, 100, 668); Host.Step(); }
+        Host.Mouse(100, 668, false);
         Host.Step(2);
         Assert.InRange(pad.player.transform.position.x, 0.9f, 1.05f);
         Assert.False(pad.IsPressed);

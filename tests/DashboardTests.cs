@@ -85,9 +85,10 @@ public class DashboardTests : GameTest
         Assert.True(Find("register").activeSelf);
 
         Find("InvalidIDPASS").SetActive(true);
+        Assert.False(Find("userInputs").activeSelf);
         Host.Press(KeyCode.I);
         Assert.False(Find("InvalidIDPASS").activeSelf);
-        Assert.True(Find("userInputs").activeSelf);
+        Assert.True(Find("userInputs").activeSelf && Get<Canvas>("userInputs").enabled);
         Host.Press(KeyCode.D);
         Assert.False(Find("usernew").activeSelf || Find("userold").activeSelf || Find("dimmer").activeSelf);
     }
@@ -97,13 +98,16 @@ public class DashboardTests : GameTest
     {
         guiMain g = Dashboard();
         Host.Press(KeyCode.G);
-        Host.Tap(80, 48);                      // m1_bank
+        Host.Tap(48, 80);                      // m1_bank
         Assert.True(g.pageBank && Find("bankPage").activeSelf);
-        Host.Tap(64, 442);                     // back
+        Host.Tap(38, 736);                     // back
         Assert.False(g.pageBank);
-        Host.Touch(TouchPhase.Began, 560, 48); Host.Step();
-        Host.Touch(TouchPhase.Ended, 560, 48); Host.Step();   // m4_how answers the touch's end
+        Host.Touch(TouchPhase.Began, 336, 80); Host.Step();
+        Host.Touch(TouchPhase.Ended, 336, 80); Host.Step();   // m4_how answers the touch's end
         Assert.True(g.pageHow);
+        Host.Tap(240, 520);                    // howitworks, with the dashboard's icons still shown
+        Assert.True(g.pageWorks && Find("dashBoard").activeSelf);
+        Assert.Equal("dashboard", Application.loadedLevelName);
 
         Find("guiMain").SendMessage("welcomeNoteF");
         Host.Wait(1);
@@ -198,7 +202,7 @@ public class DashboardTests : GameTest
         GUITexture bar = Get<GUITexture>("loading");
         Host.Wait(1);
         Assert.InRange(bar.pixelInset.width, 150, 200);
-        Host.Wait(1.3f);
+        Host.Wait(0.5f);
         Assert.InRange(bar.pixelInset.width, 0, 60);
     }
 
@@ -217,11 +221,13 @@ public class DashboardTests : GameTest
         Dashboard();
         Host.Press(KeyCode.Space);
         Assert.Equal("s1", Application.loadedLevelName);
+        Assert.Equal(0, Time.timeScale);                 // the title pauses the game
         Host.Press(KeyCode.Space);
         Assert.Equal("dashboard", Application.loadedLevelName);
+        Assert.Equal(1, Time.timeScale);
 
         Host.Press(KeyCode.G);
-        Host.Tap(400, 240);
+        Host.Tap(240, 400);
         Assert.Equal("s1", Application.loadedLevelName);
     }
 
@@ -233,7 +239,7 @@ public class DashboardTests : GameTest
         Host.Step();
         Assert.Equal(0.1f, Find("icon4").transform.localScale.x, 3);
         Assert.Equal(0.07f, Find("icon1").transform.localScale.z, 3);
-        Host.Drag(200, 100, 500, 100);
+        Host.Drag(100, 600, 400, 600);
         Assert.NotEqual(0f, Find("dashBoard").transform.eulerAngles.y);
     }
 

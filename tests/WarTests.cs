@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -67,10 +68,10 @@ public class WarTests : GameTest
         Host.Step();
         controllerS c = Get<controllerS>("controller");
         Assert.True(Drawn("Button SkinPlay"));
-        Host.Click(100, 280);
+        Host.Click(90, 171);
         Assert.True(c.bgTitleMapBoo && !c.titleBG);
         Assert.True(Drawn("Button war1"));
-        Host.Click(200, 300);
+        Host.Click(120, 600);
         Assert.False(c.bgTitleMapBoo);
         Assert.Equal(1, Time.timeScale);
         NoErrors();
@@ -82,11 +83,11 @@ public class WarTests : GameTest
         Host.Load("scene1");
         Host.Step();
         controllerS c = Get<controllerS>("controller");
-        Host.Click(100, 185);
+        Host.Click(90, 111);
         Assert.Equal(1, c.about);
-        Host.Click(667, 54);
+        Host.Click(400, 36);
         Assert.True(c.titleBG && c.about == 0);
-        Host.Click(100, 90);
+        Host.Click(90, 53);
         Assert.Contains("Log: OpenURL https://more-games.example/", Host.log);
 
         Host.Wait(2.1f);
@@ -100,11 +101,11 @@ public class WarTests : GameTest
         Host.Release(KeyCode.Escape);
         Assert.True(c.pause);
         Assert.Equal(0, Time.timeScale);
-        Host.Click(100, 185);
+        Host.Click(90, 111);
         Assert.Equal(2, c.about);
-        Host.Click(667, 54);
+        Host.Click(400, 36);
         Assert.True(c.pause);
-        Host.Click(100, 280);
+        Host.Click(90, 171);
         Assert.False(c.pause);
         Assert.Equal(1, Time.timeScale);
 
@@ -122,7 +123,7 @@ public class WarTests : GameTest
         c.bgTitleMapBoo = true;
         Host.Step();
         Assert.True(Drawn("Button war2") && !Drawn("Button war3"));
-        Host.Click(600, 180);
+        Host.Click(360, 400);
         Assert.Equal("scene2", Application.loadedLevelName);
 
         c = Get<controllerS>("controller");
@@ -136,7 +137,7 @@ public class WarTests : GameTest
         c.wars = 3;
         Host.Step();
         Assert.True(Drawn("Button war3"));
-        Host.Click(200, 80);
+        Host.Click(120, 200);
         Assert.Equal("scene3", Application.loadedLevelName);
     }
 
@@ -147,7 +148,7 @@ public class WarTests : GameTest
         Host.Load("s1");
         Host.Step();
         Assert.Equal(0, Time.timeScale);
-        Host.Click(100, 280);
+        Host.Click(90, 171);
         Host.Wait(2);
         Assert.True(Find("titleCam").transform.position.z > 15);
         Assert.True(Until(() => Application.loadedLevelName == "scene1", 8));
@@ -172,6 +173,20 @@ public class WarTests : GameTest
         Assert.Equal(1, Count("health(Clone)"));
         Host.Wait(0.2f);
         Assert.Equal(30, Find("container").transform.childCount);
+    }
+
+    [Fact]
+    public void W3_a_wave_gives_up_while_a_landing_ball_blocks_every_spot()
+    {
+        heroS hero = StartWar("scene1");
+        GameObject ballPrefab = Get<catapulS>("catapult").newBall;
+        NoCatapults();
+        int enemies = Find("container").transform.childCount;
+        GameObject ball = (GameObject)UnityEngine.Object.Instantiate(ballPrefab, hero.transform.position + new Vector3(0, 3, 22), Quaternion.identity);
+        ball.GetComponent<SphereCollider>().radius = 22;  // as catapulBallS widens it in the frame it lands
+        GameObject ctrl = Find("controller");
+        Assert.True(Task.Run(() => ctrl.SendMessage("ene")).Wait(5000), "the wave never ends");
+        Assert.Equal(enemies, Find("container").transform.childCount);
     }
 
     [Theory]
@@ -543,7 +558,6 @@ public class WarTests : GameTest
     [Fact]
     public void W11_an_unlock_shows_its_picture_pauses_and_continue_enables_the_tool()
     {
-        Host.SetScreen(480, 800);                      // portrait: the Continue button lies below the picture
         heroS hero = StartWar("scene1");
         NoCatapults();
         Teleport(hero, 59.6f);
@@ -564,7 +578,7 @@ public class WarTests : GameTest
         StartWar("scene2");
         NoCatapults();
         ballFly tool = Get<ballFly>("ball");
-        Host.Tap(712, 53);
+        Host.Tap(400, 53);
         GameObject thrown = Find("ball(Clone)");
         Assert.NotNull(thrown);
         Assert.False(tool.canThrow);
@@ -572,7 +586,7 @@ public class WarTests : GameTest
         float z = thrown.transform.position.z;
         Host.Wait(0.5f);
         Assert.True(thrown.transform.position.z > z + 3);
-        Host.Tap(712, 53);
+        Host.Tap(400, 53);
         Assert.Equal(1, Count("ball(Clone)"));
         Host.Wait(4);
         Assert.True(tool.canThrow);
@@ -583,7 +597,7 @@ public class WarTests : GameTest
     {
         StartWar("scene3");
         NoCatapults();
-        Host.Tap(400, 53);
+        Host.Tap(240, 53);
         GameObject arrow = Find("arrow(Clone)");
         Assert.Equal("arrowH", arrow.tag);
         Assert.Equal(15, arrow.GetComponent<Rigidbody>().velocity.z, 3);
@@ -591,10 +605,10 @@ public class WarTests : GameTest
         Host.Wait(2.1f);
         Assert.True(arrow == null);
 
-        Host.Tap(88, 53);
+        Host.Tap(80, 53);
         Assert.Null(Find("cloth(Clone)"));
         Find("carpetSwiper").GetComponent<SphereCollider>().enabled = true;
-        Host.Tap(88, 53);
+        Host.Tap(80, 53);
         Assert.NotNull(Find("cloth(Clone)"));
         Assert.Equal(1, Get<guiS>("GUI1").dnC);
         Host.Wait(4.1f);
@@ -621,7 +635,7 @@ public class WarTests : GameTest
         Host.Release(KeyCode.UpArrow);
         Assert.True(villain.ready);
 
-        Host.Tap(650, 150);
+        Host.Tap(390, 140);
         Host.Step(2);
         Assert.Equal(0.95f, villain.healthIN.transform.localScale.x, 3);
         Assert.True(villain.GetComponent<Animation>().IsPlaying("pain"));
@@ -629,7 +643,7 @@ public class WarTests : GameTest
         villain.healthIN.transform.localScale = new Vector3(0.04f, 1, 1);
         Host.Wait(1.1f);
         villain.transform.position = hero.transform.position + hero.transform.forward * 0.9f;
-        Host.Tap(650, 150);
+        Host.Tap(390, 140);
         Host.Step(2);
         Assert.True(villain.falling && villain.GetComponent<Animation>().IsPlaying("fall"));
 
@@ -642,12 +656,12 @@ public class WarTests : GameTest
 
         ThirdPersonController tpc = hero.GetComponent<ThirdPersonController>();
         float z = hero.transform.position.z;
-        Host.Touch(TouchPhase.Began, 200, 200); Host.Step();
-        Host.Touch(TouchPhase.Moved, 200, 380); Host.Step();
-        Assert.True(hero.walking && tpc.h == 0 && tpc.v == 90);
-        Host.Touch(TouchPhase.Moved, 200, 380); Host.Wait(0.5f);
+        Host.Touch(TouchPhase.Began, 120, 120); Host.Step();
+        Host.Touch(TouchPhase.Moved, 120, 220); Host.Step();
+        Assert.True(hero.walking && tpc.h == 0 && tpc.v == 50);
+        Host.Touch(TouchPhase.Moved, 120, 220); Host.Wait(0.5f);
         Assert.True(hero.transform.position.z > z + 0.7f);
-        Host.Touch(TouchPhase.Ended, 200, 380); Host.Step();
+        Host.Touch(TouchPhase.Ended, 120, 220); Host.Step();
         Assert.True(hero.standing && tpc.v == 0);
         Host.Wait(1);
         Assert.True(Vector3.Distance(follow.transform.position, hero.transform.position) < 4);

@@ -382,16 +382,13 @@ namespace UnityEngine
             Application.logMessageReceived += (text, trace, type) => log.Add(type + ": " + text);
         }
 
-        /// <summary>The device's screen in pixels (800 x 480 at launch).</summary>
-        public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
-
         public static void RegisterScene(string name, Action build) { Engine.scenes[name] = build; }
 
         /// <summary>Empties the world and puts time, input, prefs and logs back as at launch.</summary>
         public static void Reset()
         {
             Engine.Reset();
-            SetScreen(800, 480);
+            Screen.width = 480; Screen.height = 800;
             Time.time = 0; Time.timeScale = 1; Time.frameCount = 0; Time.deltaTime = 0;
             Input.Clear();
             PlayerPrefs.Clear();

@@ -22,10 +22,11 @@ namespace UnityEngine
         }
     }
 
+    // The device's screen in pixels: portrait, 480 x 800, as the game's layouts are made for.
     public static class Screen
     {
-        public static int width { get; internal set; } = 800;
-        public static int height { get; internal set; } = 480;
+        public static int width { get; internal set; } = 480;
+        public static int height { get; internal set; } = 800;
     }
 
     public enum KeyCode
