@@ -61,6 +61,17 @@ public static class Scenes
     static GUIStyle Style(string name) { return new GUIStyle { name = name }; }
     static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
+    // A placeholder clip that the scripts play: its length, and the animation events its handlers
+    // take, one at its end and maybe one half-way (where the blow lands).
+    static AnimationClip Ani(GameObject go, string name, float length, string atEnd, string halfWay = null)
+    {
+        AnimationClip clip = new AnimationClip { name = name, length = length };
+        if (halfWay != null) clip.AddEvent(new AnimationEvent { time = length / 2, functionName = halfWay });
+        clip.AddEvent(new AnimationEvent { time = length, functionName = atEnd });
+        go.GetComponent<Animation>().AddClip(clip, name);
+        return clip;
+    }
+
     static GameObject Snd(string name)
     {
         GameObject go = Host.Prefab(name);
@@ -233,6 +244,7 @@ public static class Scenes
         Collider<BoxCollider>(Obj("unlocked", null, 0, 0, 60), 1, 20, 2, 0.5f);
         GameObject doorObj = Obj("door", null, 6, 0, 30);
         doorObj.AddComponent<doorS>().snd = Snd("doorSnd");
+        doorObj.AddComponent<Animation>().clip = Ani(doorObj, "fall", 3, "fallSnd");
 
         GameObject hero = Hero();
         GameObject gui = Gui(hero);
@@ -266,6 +278,9 @@ public static class Scenes
         heroS h = hero.AddComponent<heroS>();
         Body(hero, 4).constraints = RigidbodyConstraints.FreezeRotation;
         hero.AddComponent<Animation>();
+        Ani(hero, "hitCross", 0.6f, "crossingFun"); Ani(hero, "hitLeft", 0.6f, "leftingFun");
+        Ani(hero, "kick", 0.7f, "kickingFun"); Ani(hero, "punch", 0.5f, "punhingFun");
+        Ani(hero, "pain", 0.3f, "painEnd"); Ani(hero, "fall", 1.2f, "fallEnd");
         Collider<BoxCollider>(hero, 1, 0.6f, 2, 0.6f);
         Collider<CharacterController>(hero, 1, 0, 0, 0, false);
         hero.AddComponent<ThirdPersonController>().enabled = false;
@@ -384,6 +399,7 @@ public static class Scenes
         enemyA e = enemy.AddComponent<enemyA>();
         Body(enemy, 4);
         enemy.AddComponent<Animation>();
+        Ani(enemy, "attack", 0.6f, "attackEnd"); Ani(enemy, "attack2", 0.6f, "attack2End"); Ani(enemy, "dead", 0.3f, "deadEnd");
         Collider<BoxCollider>(enemy, 1, 0.5f, 2, 0.5f);
         Collider<CapsuleCollider>(enemy, 1, 0.3f, 2, 0);
         e.sword = Obj("swordEnemy", enemy, 0.3f, 1, 0.5f);
@@ -460,6 +476,10 @@ public static class Scenes
         villianS s = v.AddComponent<villianS>();
         Body(v, 4);
         v.AddComponent<Animation>();
+        Ani(v, "hitLeft", 0.8f, "leftingFun", "middle_leftingFun"); Ani(v, "hitStomach", 0.8f, "stomachingFun", "middle_stomachingFun");
+        Ani(v, "hitCross", 0.8f, "crossingFun", "middle_crossingFun"); Ani(v, "hitHead", 0.9f, "headingFun", "middle_lheadingFun");
+        Ani(v, "kick", 0.8f, "kickingFun", "middle_kickingFun"); Ani(v, "punch", 0.6f, "punhingFun", "middle_punhingFun");
+        Ani(v, "pain", 0.3f, "painEnd"); Ani(v, "fall", 1.5f, "fallingEndFun");
         Collider<CapsuleCollider>(v, 1, 0.4f, 2, 0);
         Obj("rayPosVil", v, 0, 1, 0.3f);
         s.healthIN = Obj("healthIN", v, 0, 2.5f, 0);

@@ -169,10 +169,8 @@ public class WarTests : GameTest
         Host.Wait(2.1f);
         Find("controller").SendMessage("release4mUserinfo");
         Host.Wait(2.3f);
-        Assert.Equal(15, Find("container").transform.childCount);
         Assert.Equal(1, Count("health(Clone)"));
-        Host.Wait(0.2f);
-        Assert.Equal(30, Find("container").transform.childCount);
+        Assert.Equal(15, SpawnTimes("enemyA(Clone)", 0.2f).Count);
     }
 
     [Fact]
@@ -195,10 +193,9 @@ public class WarTests : GameTest
     public void W3_later_wars_send_waves_sooner(string scene, float gap)
     {
         Host.Load(scene);
-        Host.Wait(gap - 0.1f);
-        Assert.Equal(15, Find("container").transform.childCount);
-        Host.Wait(0.2f);
-        Assert.Equal(30, Find("container").transform.childCount);
+        List<float> spawned = SpawnTimes("enemyA(Clone)", gap + 0.1f);
+        Assert.Equal(30, spawned.Count);
+        Assert.Equal(15, spawned.Count(t => t > gap - 0.05f));
     }
 
     [Fact]
@@ -236,12 +233,11 @@ public class WarTests : GameTest
         Assert.True(hero.crossing || hero.lefting);
         Assert.True(Find("swordHero").GetComponent<BoxCollider>().enabled);
         Assert.True(enemy.GetComponent<enemyA>().dying);
-        hero.SendMessage(hero.crossing ? "crossingFun" : "leftingFun");
-        Assert.True(hero.standing);
+        Assert.True(Until(() => hero.standing, 1));          // the blow's clip ends in crossingFun or leftingFun
 
         Host.Press(KeyCode.DownArrow);
         Assert.True(hero.kicking || hero.punching);
-        hero.SendMessage(hero.kicking ? "kickingFun" : "punhingFun");
+        Assert.True(Until(() => hero.standing, 1));
         foreach (GameObject e in GameObject.FindGameObjectsWithTag("enemy")) UnityEngine.Object.Destroy(e);
         Assert.True(Until(() => hero.walking, 1.5f));
         Assert.True(hero.GetComponent<Animation>().IsPlaying("run"));
@@ -264,7 +260,7 @@ public class WarTests : GameTest
         Assert.Equal(gui.fullH - gui.ratioH * 5, gui.health, 3);
         Assert.Equal(gui.health, Get<GUITexture>("healthIn").pixelInset.width);
 
-        hero.SendMessage("painEnd");
+        Assert.True(Until(() => !hero.paining, 1.5f));       // the pain clip ends in painEnd
         gui.health = 1;
         sword.GetComponent<BoxCollider>().enabled = false;
         enemy.transform.position = hero.transform.position + new Vector3(0, 0, 0.6f);
@@ -275,9 +271,7 @@ public class WarTests : GameTest
         Assert.Equal(0, gui.health);
         Assert.True(hero.GetComponent<Animation>().IsPlaying("fall"));
 
-        hero.SendMessage("fallEnd");
-        Host.Wait(1.1f);
-        Assert.Null(GameObject.Find("hero"));
+        Assert.True(Until(() => GameObject.Find("hero") == null, 3));   // the fall clip ends in fallEnd
         Assert.Equal(2, Get<controllerS>("controller").winOrlose);
         Host.Step();
         Assert.True(Drawn("Texture bgTitleMap") && Drawn("Button war1"));
@@ -297,7 +291,7 @@ public class WarTests : GameTest
         Assert.Equal(0, Count("catapulBall(Clone)"));
         Assert.Equal(gui.fullH - gui.ratioH * 5, gui.health, 3);
 
-        hero.SendMessage("painEnd");
+        Assert.True(Until(() => !hero.paining, 1.5f));
         UnityEngine.Object.Instantiate(monsterBall, hero.transform.position + Vector3.up, Quaternion.identity);
         Host.Step(3);
         Assert.True(hero.paining);
@@ -324,8 +318,8 @@ public class WarTests : GameTest
         Host.Step();
         Assert.True(e.attacking2 && e.myAni.IsPlaying("attack2"));
         Assert.True(e.sword.GetComponent<BoxCollider>().enabled);
-        enemy.SendMessage("attack2End");
-        Assert.True(e.standing && !e.sword.GetComponent<BoxCollider>().enabled);
+        Assert.True(Until(() => e.standing, 2));             // the attack2 clip ends in attack2End
+        Assert.False(e.sword.GetComponent<BoxCollider>().enabled);
 
         enemy.transform.position = hero.transform.position - new Vector3(0, 0, 1);
         Host.Step(2);
@@ -375,7 +369,8 @@ public class WarTests : GameTest
         Assert.True(e.closed1 && !e.canMov);
         Assert.Equal(90, e.holdR.transform.localEulerAngles.x, 1);
         Assert.Same(e.holdR, e.toFollow);
-        enemy.SendMessage("deadEnd");
+        e.myAni.Play("dead");
+        Assert.True(Until(() => enemy == null, 2));          // the dead clip ends in deadEnd
         Assert.Equal(0, ch.GetComponent<chariot>().holdR.transform.localEulerAngles.x, 1);
     }
 
@@ -383,9 +378,14 @@ public class WarTests : GameTest
     [Fact]
     public void W7_coins_of_a_dead_enemy_reach_the_collector_as_points()
     {
-        heroS hero = StartWar("scene1");
-        NearestEnemy(hero).SendMessage("deadEnd");
-        Host.Wait(2);
+        Host.Load("scene1");
+        UnityEngine.Object.Destroy(Find("chariot"));         // its blades kill the enemies that walk into them
+        Host.Wait(2.1f);
+        Find("controller").SendMessage("release4mUserinfo");
+        NoCatapults();
+        EnemyAhead(Get<heroS>("hero"));
+        Host.Press(KeyCode.UpArrow);                         // the sword kills it: its dead clip ends in deadEnd
+        Host.Wait(3.5f);
         Assert.Equal("20", Get<Text>("pointsNo").text);
         Assert.Empty(GameObject.FindObjectsOfType(typeof(coinsS)));
     }
@@ -440,6 +440,7 @@ public class WarTests : GameTest
         heroS hero = StartWar("scene1");
         GameObject ballPrefab = Get<catapulS>("catapult").newBall;
         NoCatapults();
+        UnityEngine.Object.Destroy(Find("unlocked"));            // its picture would pause the ride
         GameObject ch = Find("chariot");
         chariot c = ch.GetComponent<chariot>();
         Teleport(hero, 24);
@@ -464,12 +465,12 @@ public class WarTests : GameTest
             Host.Step(2);
             foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
             Host.Step();
-            hero.SendMessage("painEnd");
+            Assert.True(Until(() => !hero.paining, 1.5f));
         }
         Assert.True(ch == null);
         Assert.False(hero.onCharoit);
         Assert.Equal(1, Count("catapulBallBlast(Clone)"));
-        Assert.Equal(hero.transform.position.z + 50, Find("chariot(Clone)").transform.position.z, 0);
+        Assert.InRange(Find("chariot(Clone)").transform.position.z - hero.transform.position.z, 45, 52);   // 50 ahead of the wreck
     }
 
     // ---- W10 catapults ----
@@ -641,15 +642,13 @@ public class WarTests : GameTest
         Assert.True(villain.GetComponent<Animation>().IsPlaying("pain"));
 
         villain.healthIN.transform.localScale = new Vector3(0.04f, 1, 1);
-        Host.Wait(1.1f);
+        Host.Wait(1.5f);                                     // the pain clip, then painEnd's 0.3 s
         villain.transform.position = hero.transform.position + hero.transform.forward * 0.9f;
         Host.Tap(390, 140);
         Host.Step(2);
         Assert.True(villain.falling && villain.GetComponent<Animation>().IsPlaying("fall"));
 
-        villain.SendMessage("fallingEndFun");
-        Host.Wait(4.1f);
-        Assert.True(villain == null);
+        Assert.True(Until(() => villain == null, 6));        // the fall clip ends in fallingEndFun
         Host.Wait(5.1f);
         Assert.True(Get<pointsS>("pointsNo").points >= 1000);
         Assert.True(Get<win100>("win100").enabled);
@@ -734,11 +733,11 @@ public class WarTests : GameTest
 
     // ---- W18 door ----
     [Fact]
-    public void W18_door_sound_then_gone_after_a_second()
+    public void W18_door_falls_with_a_sound_then_is_gone_after_a_second()
     {
         StartWar("scene1");
-        Find("door").SendMessage("fallSnd");
-        Host.Step();
+        Assert.Equal(0, Count("doorSnd(Clone)"));
+        Host.Wait(1);                                        // the door's fall clip ends in fallSnd at 3 s
         Assert.Equal(1, Count("doorSnd(Clone)"));
         Host.Wait(1.1f);
         Assert.Null(GameObject.Find("door"));

@@ -1,5 +1,5 @@
 // A stand-in for the Unity engine: the player loop (lifecycle, messages, invokes, coroutines,
-// destroys, scene loads) and Instantiate. Host (at the bottom) is the host's side, not Unity API.
+// animation, destroys, scene loads) and Instantiate. Host (at the bottom) is the host's side, not Unity API.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,6 +20,7 @@ namespace UnityEngine
         internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static List<Collider> colliders = new List<Collider>();
         internal static List<Rigidbody> bodies = new List<Rigidbody>();
+        internal static List<Animation> animations = new List<Animation>();
         internal static List<InvokeEntry> invokes = new List<InvokeEntry>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
@@ -32,7 +33,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (GameObject go in objects.ToArray()) Remove(go);
-            objects.Clear(); behaviours.Clear(); colliders.Clear(); bodies.Clear();
+            objects.Clear(); behaviours.Clear(); colliders.Clear(); bodies.Clear(); animations.Clear();
             invokes.Clear(); coroutines.Clear(); destroyQueue.Clear();
             pendingLevel = null; fixedAccumulator = 0;
             Physics.contacts.Clear();
@@ -95,6 +96,7 @@ namespace UnityEngine
             if (c is MonoBehaviour) behaviours.Add((MonoBehaviour)c);
             if (c is Collider) colliders.Add((Collider)c);
             if (c is Rigidbody) bodies.Add((Rigidbody)c);
+            if (c is Animation) animations.Add((Animation)c);
             if (!building && c is MonoBehaviour) Awake((MonoBehaviour)c);
         }
 
@@ -127,7 +129,7 @@ namespace UnityEngine
             objects.Remove(go);
             foreach (Component c in go.components)
             {
-                behaviours.Remove(c as MonoBehaviour); colliders.Remove(c as Collider); bodies.Remove(c as Rigidbody);
+                behaviours.Remove(c as MonoBehaviour); colliders.Remove(c as Collider); bodies.Remove(c as Rigidbody); animations.Remove(c as Animation);
             }
             foreach (Transform t in go.transform.children) MakePrefab(t.gameObject);
         }
@@ -156,6 +158,7 @@ namespace UnityEngine
             }
             colliders.Remove(comp as Collider);
             bodies.Remove(comp as Rigidbody);
+            animations.Remove(comp as Animation);
         }
 
         static void ProcessDestroys(bool all)
@@ -268,6 +271,8 @@ namespace UnityEngine
             Broadcast("Update");
             RunInvokes();
             RunCoroutines(false);
+            foreach (Animation a in animations.ToArray())
+                if (!a.destroyed && a.enabled && !a.gameObject.destroyed && a.gameObject.activeInHierarchy) a.Advance();
             Broadcast("LateUpdate");
             GUI.drawn.Clear();
             GUI.clickUsed = false;

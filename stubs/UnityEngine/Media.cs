@@ -94,11 +94,32 @@ namespace UnityEngine
         public float speed = 1;
     }
 
+    public class AnimationEvent
+    {
+        public float time;
+        public string functionName;
+    }
+
+    // A clip of the legacy Animation. In Unity its length comes from its keys; a placeholder clip has
+    // none, so whoever makes it gives it its length. Its events are sent once the clip passes them.
+    public class AnimationClip : Object
+    {
+        public float length;
+        internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+        public void AddEvent(AnimationEvent evt) { events.Add(evt); }
+    }
+
     public class Animation : Behaviour
     {
         Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
+        float time;
         /// <summary>The clip now playing, for the host; null once stopped.</summary>
         public string clipPlaying { get; private set; }
+        /// <summary>The clip played when the object starts, as Unity plays it with playAutomatically.</summary>
+        public AnimationClip clip;
+        public bool playAutomatically = true;
+        bool begun;
 
         public AnimationState this[string name]
         {
@@ -109,11 +130,42 @@ namespace UnityEngine
                 return s;
             }
         }
-        public bool Play(string animation) { clipPlaying = animation; return true; }
-        public void CrossFade(string animation) { clipPlaying = animation; }
-        public void Stop() { clipPlaying = null; }
+        public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
+        // A clip already playing goes on from where it is; another starts from its beginning.
+        public bool Play(string animation)
+        {
+            if (clipPlaying != animation) time = 0;
+            clipPlaying = animation;
+            return true;
+        }
+        public void CrossFade(string animation) { Play(animation); }
+        public void Stop() { clipPlaying = null; time = 0; }
         public bool IsPlaying(string name) { return clipPlaying == name; }
-        internal override void Cloned() { states = new Dictionary<string, AnimationState>(states); }
+        internal override void Cloned()
+        {
+            states = new Dictionary<string, AnimationState>(states);
+            clips = new Dictionary<string, AnimationClip>(clips);
+        }
+
+        // Each frame, after Update: the playing clip moves on by the scaled frame time times its
+        // speed; the events it passes are sent to the object, and a clip with a length stops at its end.
+        internal void Advance()
+        {
+            if (!begun)
+            {
+                begun = true;
+                if (playAutomatically && clip != null) Play(clip.name);
+            }
+            AnimationClip playing;
+            if (clipPlaying == null || !clips.TryGetValue(clipPlaying, out playing) || playing.length <= 0) return;
+            string name = clipPlaying;
+            float from = time;
+            time += Time.deltaTime * this[name].speed;
+            foreach (AnimationEvent e in playing.events)
+                if (e.time > from && e.time <= time && clipPlaying == name && !gameObject.destroyed)
+                    Engine.Send(gameObject, e.functionName, null, true);
+            if (clipPlaying == name && time >= playing.length) Stop();
+        }
     }
 
     public class AudioClip : Object { }
