@@ -34,8 +34,16 @@ public static class Program
         {
             case "load": Application.LoadLevel(w[1]); Host.Step(); break;
             case "key": Host.Press(Key(w[1])); break;
-            case "hold": Host.Hold(Key(w[1])); break;
-            case "release": Host.Release(Key(w[1])); break;
+            case "hold":
+            case "release":
+                if (w[1] == "Mouse0") { Host.Mouse(Input.mousePosition.x, Input.mousePosition.y, w[0] == "hold"); Host.Step(); }   // at the last mouse position
+                else if (w[0] == "hold") Host.Hold(Key(w[1]));
+                else Host.Release(Key(w[1]));
+                break;
+            case "touch":
+                TouchPhase phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), w[1], true);
+                Host.Touch(phase, F(w[2]), F(w[3]), w.Length > 5 ? F(w[4]) : 0, w.Length > 5 ? F(w[5]) : 0);
+                break;
             case "tap": Host.Tap(F(w[1]), F(w[2])); break;
             case "drag": Host.Drag(F(w[1]), F(w[2]), F(w[3]), F(w[4])); break;
             case "click": Host.Click(F(w[1]), F(w[2])); break;

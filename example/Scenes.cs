@@ -14,6 +14,7 @@ public static class Scenes
         Host.RegisterScene("scene1", () => War(1));
         Host.RegisterScene("scene2", () => War(2));
         Host.RegisterScene("scene3", () => War(3));
+        Host.RegisterScene("behaviours", Behaviours);
     }
 
     // ---- placeholders ----
@@ -494,5 +495,81 @@ public static class Scenes
         s.bloodSnd1 = Snd("villianBloodSnd1"); s.pain2snd = Snd("villianPainSnd"); s.kickSnd = Snd("villianKickSnd"); s.punchSnd = Snd("villianPunchSnd");
         s.deadSnd = Snd("villianDeadSnd"); s.voice1 = Snd("voice1"); s.voice2 = Snd("voice2"); s.voice3 = Snd("voice3");
         return v;
+    }
+
+    // ---- behaviours: the reusable behaviours of the prefabs, each placed where a player reaches it ----
+    static void Behaviours()
+    {
+        GameObject cam = Obj("Main Camera", null, 0, 0, -10);
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        Obj("wall", null, 4).AddComponent<BoxCollider>().size = new Vector3(8, 8, 0.2f);   // under the screen's right part
+
+        Raycast spawner = Obj("spawner").AddComponent<Raycast>();
+        spawner.moveThis = Obj("marker");
+        spawner.writeThis = Label("selection");
+        spawner.createThis = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            spawner.createThis[i] = Host.Prefab("block" + i);
+            spawner.createThis[i].AddComponent<BoxCollider>().size = Vector3.one;
+        }
+
+        GameObject mover = Obj("mover", null, 0, 5);
+        mover.transform.rotation = Quaternion.Euler(0, 90, 0);
+        moveThis m = mover.AddComponent<moveThis>();
+        m.translationSpeedY = 0;
+        m.translationSpeedZ = 2;
+        moveThisAdvanced thrown = Obj("thrown", null, 0, 10).AddComponent<moveThisAdvanced>();
+        thrown.translationSpeedY = 0;
+        thrown.translationSpeedZ = 10;
+        thrown.dampening = 0.9f;
+        rotateThis spinner = Obj("spinner").AddComponent<rotateThis>();
+        spinner.rotationSpeedX = 0;
+        spinner.rotationSpeedY = 45;
+        Obj("spinnerTip", spinner.gameObject, 0, 0, 1);
+
+        Obj("doomed").AddComponent<destroyThisTimed>().destroyTime = 2;
+        activateWithDelay activator = Obj("activator").AddComponent<activateWithDelay>();
+        activator.delay = 1;
+        activator.activateThis = Inactive("target");
+        Inactive("targetChild", activator.activateThis);
+        GameObject sparks = Obj("sparks");
+        ParticleEmitter emitter = sparks.AddComponent<ParticleEmitter>();
+        emitter.minSize = 0.5f;
+        emitter.maxSize = 1;
+        emitter.worldVelocity = new Vector3(0, 1, 0);
+        emitter.localVelocity = new Vector3(0, 0, 2);
+        emitter.angularVelocity = 10;
+        sparks.AddComponent<ParticleScale>().particleScale = 2;
+
+        Obj("walker", null, 0, 0, 20).AddComponent<ASDWswipeControlS>();
+        GameObject box = Obj("box", null, -1, 0, -5);                                      // left of centre
+        box.AddComponent<Rigidbody>();
+        box.AddComponent<BoxCollider>().size = Vector3.one;
+        Obj("touchMover").AddComponent<TouchRaycastMover>();
+        Obj("slider").AddComponent<TouchSpeedMover>();
+
+        multiTouchS joystick = Obj("joystick").AddComponent<multiTouchS>();
+        joystick.hero = Obj("runner", null, 0, 0, 40);
+        joystick.hero.AddComponent<Rigidbody>();
+        joystick.joyBg = Inset("joyBg", null);
+        joystick.joyBg.pixelInset = new Rect(0, 0, 150, 150);
+        joystick.joy = Inset("joyKnob", null);
+        joystick.joy.pixelInset = new Rect(50, 50, 50, 50);
+        GameObject pilot = Obj("pilot", null, 0, 0, 60);
+        pilot.AddComponent<Animation>();
+        pilot.AddComponent<ThirdPersonController>();
+        touchNdragS drag = pilot.AddComponent<touchNdragS>();
+        drag.joy = Inset("knob", null);
+        drag.joy.pixelInset = new Rect(200, 20, 64, 64);
+        moveByJoyS pad = Obj("pad").AddComponent<moveByJoyS>();
+        pad.player = Obj("padPlayer", null, 0, 0, 80);
+        pad.SkinPlay = Style("SkinPlay");
+        JoystickGui joystickGui = Obj("joystickGui").AddComponent<JoystickGui>();
+        joystickGui.joyBG = Inset("padBg", null);
+        joystickGui.joyBG.pixelInset = new Rect(10, 20, 128, 128);
+        joystickGui.joy = Inset("padKnob", null);
+        joystickGui.joy.pixelInset = new Rect(30, 40, 64, 64);
     }
 }
