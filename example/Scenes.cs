@@ -251,8 +251,8 @@ public static class Scenes
         GameObject gui = Gui(hero);
         Controller(wars, hero);
         Obj("catapulTar").AddComponent<catapulTarS>();
-        Catapult(4, 45);
-        Catapult(-4, 90);
+        // Catapults on both sides of the track, as far as it goes: to the end line, or to the villain's place.
+        for (float z = 45; z < (wars > 1 ? 565 : 120); z += 35) { Catapult(4, z); Catapult(-4, z); }
         if (wars == 1) Collider<BoxCollider>(Obj("endLine", null, 0, 0, 120), 1, 20, 2, 0.5f);
         if (wars > 1)
         {
@@ -408,6 +408,7 @@ public static class Scenes
         e.runSpd = 1;
         e.coins = coin;
         e.blood = Snd("enemyBlood");
+        e.blood.AddComponent<destroyThisTimed>().destroyTime = 1;     // a blood effect ends by itself
         e.deadSnd1 = Snd("enemyDeadSnd1");
         e.deadSnd2 = Snd("enemyDeadSnd2");
         return enemy;

@@ -43,6 +43,13 @@ public class WarTests : GameTest
         Host.Step();
     }
 
+    // Leaves the first catapult of the track alone.
+    static void OneCatapult()
+    {
+        catapulS first = Get<catapulS>("catapult");
+        foreach (catapulS other in GameObject.FindObjectsOfType(typeof(catapulS))) if (other != first) UnityEngine.Object.Destroy(other.gameObject);
+    }
+
     // Puts the nearest enemy on the hero's path and runs until the hero meets it.
     static GameObject EnemyAhead(heroS hero)
     {
@@ -233,6 +240,7 @@ public class WarTests : GameTest
         Assert.True(hero.crossing || hero.lefting);
         Assert.True(Find("swordHero").GetComponent<BoxCollider>().enabled);
         Assert.True(enemy.GetComponent<enemyA>().dying);
+        Assert.True(Count("enemyBlood(Clone)") >= 1);
         Assert.True(Until(() => hero.standing, 1));          // the blow's clip ends in crossingFun or leftingFun
 
         Host.Press(KeyCode.DownArrow);
@@ -241,6 +249,8 @@ public class WarTests : GameTest
         foreach (GameObject e in GameObject.FindGameObjectsWithTag("enemy")) UnityEngine.Object.Destroy(e);
         Assert.True(Until(() => hero.walking, 1.5f));
         Assert.True(hero.GetComponent<Animation>().IsPlaying("run"));
+        Host.Wait(1);
+        Assert.Equal(0, Count("enemyBlood(Clone)"));               // a blood effect ends by itself
     }
 
     // ---- W5 hero hurt and death ----
@@ -435,11 +445,9 @@ public class WarTests : GameTest
 
     // ---- W9 chariot ----
     [Fact]
-    public void W9_hero_rides_the_chariot_and_eight_catapult_balls_wreck_it()
+    public void W9_hero_rides_the_chariot_and_the_catapults_along_the_track_wreck_it()
     {
         heroS hero = StartWar("scene1");
-        GameObject ballPrefab = Get<catapulS>("catapult").newBall;
-        NoCatapults();
         UnityEngine.Object.Destroy(Find("unlocked"));            // its picture would pause the ride
         GameObject ch = Find("chariot");
         chariot c = ch.GetComponent<chariot>();
@@ -455,20 +463,11 @@ public class WarTests : GameTest
         Host.Wait(0.5f);
         Host.Release(KeyCode.RightArrow);
         Assert.InRange(ch.transform.position.x, 0.9f, 1.1f);
-        Host.Wait(4);
+        Host.Wait(1.5f);
         Assert.Equal(0.35f, c.holdL.transform.localScale.x);
 
-        for (int hit = 1; hit <= 8; hit++)
-        {
-            Assert.Equal(hit - 1, c.noofBallsHit);
-            UnityEngine.Object.Instantiate(ballPrefab, ch.transform.position + new Vector3(0, 1, 0), Quaternion.identity);
-            Host.Step(2);
-            foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
-            Host.Step();
-            Assert.True(Until(() => !hero.paining, 1.5f));
-        }
-        Assert.True(ch == null);
-        Assert.False(hero.onCharoit);
+        Assert.True(Until(() => ch == null, 10));               // the eighth ball hit wrecks it
+        Assert.True(c.noofBallsHit == 8 && !hero.onCharoit);
         Assert.Equal(1, Count("catapulBallBlast(Clone)"));
         Assert.InRange(Find("chariot(Clone)").transform.position.z - hero.transform.position.z, 45, 52);   // 50 ahead of the wreck
     }
@@ -478,8 +477,7 @@ public class WarTests : GameTest
     public void W10_catapult_fires_every_five_seconds_until_the_hero_is_within_12_and_balls_land()
     {
         heroS hero = StartWar("scene1");
-        catapulS cat = Get<catapulS>("catapult");
-        foreach (catapulS other in GameObject.FindObjectsOfType(typeof(catapulS))) if (other != cat) UnityEngine.Object.Destroy(other.gameObject);
+        OneCatapult();
         List<float> shots = SpawnTimes("catapulBall(Clone)", 8.5f);
         Assert.Equal(new[] { 5f, 10f }, shots.Select(t => (float)Math.Round(t, 1)));
         Assert.True(Count("ballOnLand(Clone)") >= 1 && Count("mark(Clone)") >= 1);
@@ -495,7 +493,7 @@ public class WarTests : GameTest
     public void W10_later_wars_fire_sooner(string scene, float gap)
     {
         StartWar(scene);
-        UnityEngine.Object.Destroy(Find("catapult"));
+        OneCatapult();
         List<float> shots = SpawnTimes("catapulBall(Clone)", 8);
         Assert.Equal(gap, shots[1] - shots[0], 1);
     }
