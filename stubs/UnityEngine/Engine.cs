@@ -87,7 +87,7 @@ namespace UnityEngine
                 if (Live(mb) && mb.started && mb.enabled) Call(mb, name, null, false);
         }
 
-        static bool Live(MonoBehaviour mb) { return !mb.destroyed && !mb.gameObject.destroyed && mb.gameObject.activeInHierarchy; }
+        static bool Live(Behaviour b) { return !b.destroyed && !b.gameObject.destroyed && b.gameObject.activeInHierarchy; }
 
         // ---- lifecycle ----
         internal static void Added(Component c)
@@ -272,7 +272,7 @@ namespace UnityEngine
             RunInvokes();
             RunCoroutines(false);
             foreach (Animation a in animations.ToArray())
-                if (!a.destroyed && a.enabled && !a.gameObject.destroyed && a.gameObject.activeInHierarchy) a.Advance();
+                if (Live(a) && a.enabled) a.Advance();
             Broadcast("LateUpdate");
             GUI.drawn.Clear();
             GUI.clickUsed = false;
