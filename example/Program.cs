@@ -53,7 +53,7 @@ public static class Program
                 if (target == null) throw new ArgumentException("no object " + w[1]);
                 target.SendMessage(w[2], w.Length > 3 ? string.Join(" ", w, 3, w.Length - 3) : null);
                 break;
-            case "show": Show(w[1]); break;
+            case "show": Show(string.Join(" ", w, 1, w.Length - 1)); break;
             case "gui": foreach (string d in GUI.drawn) Console.WriteLine("  " + d); break;
             default: throw new ArgumentException("unknown command");
         }

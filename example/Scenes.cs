@@ -251,8 +251,8 @@ public static class Scenes
         GameObject gui = Gui(hero);
         Controller(wars, hero);
         Obj("catapulTar").AddComponent<catapulTarS>();
-        // Catapults on both sides of the track, as far as it goes: to the end line, or to the villain's place.
-        for (float z = 45; z < (wars > 1 ? 565 : 120); z += 35) { Catapult(4, z); Catapult(-4, z); }
+        // Catapults on both sides of the chariot's ride, every 35 units from z 45 to z 120, in every war.
+        for (float z = 45; z < 120; z += 35) { Catapult(4, z); Catapult(-4, z); }
         if (wars == 1) Collider<BoxCollider>(Obj("endLine", null, 0, 0, 120), 1, 20, 2, 0.5f);
         if (wars > 1)
         {
@@ -443,6 +443,7 @@ public static class Scenes
         ball.AddComponent<Rigidbody>();
         Collider<SphereCollider>(ball, 0, 0.3f, 0, 0);
         b.ballOnLand = Snd("ballOnLand");
+        b.ballOnLand.AddComponent<destroyThisTimed>().destroyTime = 1;     // a landing effect ends by itself
         b.ballOnLandSnd = Snd("ballOnLandSnd");
         b.mark = Snd("mark");
 

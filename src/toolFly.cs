@@ -12,7 +12,7 @@ public class toolFly : MonoBehaviour
         if (!canThrow || Input.touchCount == 0 || Input.GetTouch(0).phase != TouchPhase.Began)
             return;
 
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit) && hit.collider.gameObject == gameObject)
+        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit) && hit.collider.gameObject == gameObject && GameObject.Find("hero") != null)
         {
             Transform heroT = GameObject.Find("hero").transform;
             Instantiate(missile, heroT.position + Vector3.up + heroT.forward, heroT.rotation);

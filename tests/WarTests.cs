@@ -445,7 +445,7 @@ public class WarTests : GameTest
 
     // ---- W9 chariot ----
     [Fact]
-    public void W9_hero_rides_the_chariot_and_the_catapults_along_the_track_wreck_it()
+    public void W9_hero_rides_the_chariot_and_the_catapults_along_its_ride_wreck_it()
     {
         heroS hero = StartWar("scene1");
         UnityEngine.Object.Destroy(Find("unlocked"));            // its picture would pause the ride
@@ -474,17 +474,18 @@ public class WarTests : GameTest
 
     // ---- W10 catapults ----
     [Fact]
-    public void W10_catapult_fires_every_five_seconds_until_the_hero_is_within_12_and_balls_land()
+    public void W10_catapult_fires_every_five_seconds_until_the_hero_is_within_12_and_landings_end()
     {
         heroS hero = StartWar("scene1");
         OneCatapult();
         List<float> shots = SpawnTimes("catapulBall(Clone)", 8.5f);
         Assert.Equal(new[] { 5f, 10f }, shots.Select(t => (float)Math.Round(t, 1)));
-        Assert.True(Count("ballOnLand(Clone)") >= 1 && Count("mark(Clone)") >= 1);
+        Assert.True(Count("mark(Clone)") >= 1);
 
         hero.transform.position = new Vector3(0, 0, 40);
         Host.Wait(5);
         Assert.Empty(SpawnTimes("catapulBall(Clone)", 12));
+        Assert.Equal(0, Count("ballOnLand(Clone)"));   // landing effects end by themselves
     }
 
     [Theory]
@@ -572,7 +573,7 @@ public class WarTests : GameTest
 
     // ---- W12 weapons ----
     [Fact]
-    public void W12_a_touch_on_the_armed_ball_throws_it_and_the_cool_down_re_arms_it()
+    public void W12_a_touch_on_the_armed_ball_throws_it_the_cool_down_re_arms_it_and_without_the_hero_it_waits()
     {
         StartWar("scene2");
         NoCatapults();
@@ -589,6 +590,11 @@ public class WarTests : GameTest
         Assert.Equal(1, Count("ball(Clone)"));
         Host.Wait(4);
         Assert.True(tool.canThrow);
+
+        UnityEngine.Object.Destroy(Find("hero"));   // as the hero's fall ends
+        Host.Step();
+        Host.Tap(400, 53);
+        NoErrors();
     }
 
     [Fact]
