@@ -12,9 +12,12 @@ public class toolFly : MonoBehaviour
         if (!canThrow || Input.touchCount == 0 || Input.GetTouch(0).phase != TouchPhase.Began)
             return;
 
-        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit) && hit.collider.gameObject == gameObject && GameObject.Find("hero") != null)
+        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit) && hit.collider.gameObject == gameObject)
         {
-            Transform heroT = GameObject.Find("hero").transform;
+            GameObject hero = GameObject.Find("hero");
+            if (hero == null)
+                return;
+            Transform heroT = hero.transform;
             Instantiate(missile, heroT.position + Vector3.up + heroT.forward, heroT.rotation);
             canThrow = false;
             GameObject.Find("GUI1").SendMessage(coolDown);
