@@ -277,7 +277,8 @@ public static class Scenes
         GameObject hero = Obj("hero");
         hero.tag = "Player";
         heroS h = hero.AddComponent<heroS>();
-        Body(hero, 4).constraints = RigidbodyConstraints.FreezeRotation;
+        // Drag 10 stands for the ground holding the hero back when something throws it: a catapult ball's hit moves it about 2 units.
+        Body(hero, 10).constraints = RigidbodyConstraints.FreezeRotation;
         hero.AddComponent<Animation>();
         Ani(hero, "hitCross", 0.6f, "crossingFun"); Ani(hero, "hitLeft", 0.6f, "leftingFun");
         Ani(hero, "kick", 0.7f, "kickingFun"); Ani(hero, "punch", 0.5f, "punhingFun");

@@ -135,16 +135,17 @@ public class NetworkTests : GameTest
     {
         StartWar("scene2");
         Host.Wait(2);
+        int held = Get<pointsS>("pointsNo").points;  // coins the war has already given
         Find("pointsNo").SendMessage("plus100");
         Find("controller").SendMessage("winF");
         Assert.True(Get<Canvas>("userInputs").enabled);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal(100, User().points4mG);
+        Assert.Equal(held + 100, User().points4mG);
         Assert.Equal(0, Get<AdInterstitial>("ChartboostExample").shown);
 
         Login("ann@mail.example", "annpass");
         Host.Step(3);
-        Assert.StartsWith("1;ann@mail.example;annpass;25;100;", Table());
+        Assert.StartsWith("1;ann@mail.example;annpass;25;" + (held + 100) + ";", Table());
         NoErrors();
     }
 
@@ -154,9 +155,10 @@ public class NetworkTests : GameTest
         StartWar("scene2");
         Host.Wait(2);
         Login("bob@mail.example", "bobpass");
+        int held = Get<pointsS>("pointsNo").points;
         Find("pointsNo").SendMessage("plus50");
         Find("controller").SendMessage("loseF");
         Host.Step(2);
-        Assert.StartsWith("1;ann@mail.example;annpass;25;300;2;bob@mail.example;bobpass;10;50", Table());
+        Assert.StartsWith("1;ann@mail.example;annpass;25;300;2;bob@mail.example;bobpass;10;" + (held + 50), Table());
     }
 }
