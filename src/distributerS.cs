@@ -36,6 +36,7 @@ public class distributerS : MonoBehaviour {
 		if(wars==2){InvokeRepeating("ene", 0, 4.3f); hIntervels=30;}
 		if(wars==3){InvokeRepeating("ene", 0, 4.1f); hIntervels=35;}
 		if(wars!=0)InvokeRepeating("health4hero", 3, hIntervels); 
+		rocksSides();
 	}
 	public void ene(){
 	s = 0;

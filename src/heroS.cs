@@ -647,7 +647,7 @@ public class heroS : MonoBehaviour
                                 controller.SendMessage ("endOfLineFun");
                                 
                         }
-                        if (aa.gameObject.name == "villianPlace") {
+                        if (aa.gameObject.name == "villianPlace" && villian == false) {
                                 Destroy (aa.gameObject);
                                 Instantiate (monsterEnterSnd, myT.position, myT.rotation);
                             villian = true;

@@ -195,23 +195,24 @@ public class WarTests : GameTest
     }
 
     [Theory]
-    [InlineData("scene2", 4.3f)]
-    [InlineData("scene3", 4.1f)]
-    public void W3_later_wars_send_waves_sooner(string scene, float gap)
+    [InlineData("scene2", 4.3f, 200)]
+    [InlineData("scene3", 4.1f, 600)]
+    public void W3_later_wars_send_waves_sooner_and_war_3_has_more_rocks(string scene, float gap, int rocks)
     {
         Host.Load(scene);
         List<float> spawned = SpawnTimes("enemyA(Clone)", gap + 0.1f);
         Assert.Equal(30, spawned.Count);
         Assert.Equal(15, spawned.Count(t => t > gap - 0.05f));
+        Transform[] laid = GameObject.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name == "rock(Clone)").ToArray();
+        Assert.Equal(rocks, laid.Length);
+        Assert.All(laid, r => Assert.Equal(15, Math.Abs(r.position.x)));
     }
 
     [Fact]
-    public void W3_rocks_monster_villain_and_a_new_chariot()
+    public void W3_monster_villain_and_a_new_chariot()
     {
         heroS hero = StartWar("scene2");
         GameObject ctrl = Find("controller");
-        ctrl.SendMessage("rocksSides");
-        Assert.Equal(200, Count("rock(Clone)"));
         ctrl.SendMessage("monsterF");
         Assert.Equal(595, Find("monster1(Clone)").transform.position.z);
         Assert.Equal(4, Count("health(Clone)"));
@@ -341,7 +342,7 @@ public class WarTests : GameTest
     {
         StartWar("scene3");
         NoCatapults();
-        GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy").Take(4).ToArray();
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy").Where(e => !e.GetComponent<enemyA>().dying).Take(4).ToArray();  // not those the parked chariot's blades caught
         GameObject hero = Find("hero");
         GameObject[] weapons =
         {
@@ -691,6 +692,17 @@ public class WarTests : GameTest
         Assert.Equal(923, monster.transform.position.z);
         Assert.NotNull(Find("villian(Clone)"));
         Assert.Empty(SpawnTimes("BallMonster(Clone)", 4));
+    }
+
+    [Fact]
+    public void W14_crossing_the_villain_place_mid_attack_makes_one_monster()
+    {
+        heroS hero = StartWar("scene2");
+        NoCatapults();
+        EnemyAhead(hero);
+        Host.Press(KeyCode.UpArrow);                         // the sword's collider is on for a second
+        Teleport(hero, 569.6f);                              // body and sword enter the place together
+        Assert.Equal(1, Count("monster1(Clone)"));
     }
 
     // ---- W15 war end, offline ----
