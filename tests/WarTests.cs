@@ -13,7 +13,9 @@ public class WarTests : GameTest
         return GameObject.FindGameObjectsWithTag("enemy").OrderBy(e => Vector3.Distance(e.transform.position, hero.transform.position)).First();
     }
 
-    static int Count(string name) { return GameObject.FindObjectsOfType(typeof(Transform)).Count(t => t.name == name); }
+    static Transform[] Named(string name) { return GameObject.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name == name).ToArray(); }
+
+    static int Count(string name) { return Named(name).Length; }
 
     // Steps frames until the condition holds, for at most the given seconds of game time.
     static bool Until(Func<bool> condition, float seconds)
@@ -203,7 +205,7 @@ public class WarTests : GameTest
         List<float> spawned = SpawnTimes("enemyA(Clone)", gap + 0.1f);
         Assert.Equal(30, spawned.Count);
         Assert.Equal(15, spawned.Count(t => t > gap - 0.05f));
-        Transform[] laid = GameObject.FindObjectsOfType(typeof(Transform)).Cast<Transform>().Where(t => t.name == "rock(Clone)").ToArray();
+        Transform[] laid = Named("rock(Clone)");
         Assert.Equal(rocks, laid.Length);
         Assert.All(laid, r => Assert.Equal(15, Math.Abs(r.position.x)));
     }
