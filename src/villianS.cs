@@ -339,6 +339,7 @@ public class villianS : MonoBehaviour
     IEnumerator painEnd()
     {
         yield return new WaitForSeconds(0.3f);
+        if (falling) yield break;
 
         int r1 = Random.Range(1, 3);
 

@@ -649,7 +649,7 @@ public class WarTests : GameTest
         Assert.True(villain.GetComponent<Animation>().IsPlaying("pain"));
 
         villain.healthIN.transform.localScale = new Vector3(0.04f, 1, 1);
-        Host.Wait(1.5f);                                     // the pain clip, then painEnd's 0.3 s
+        Host.Wait(1.1f);                                     // the pain clip ends; the last blow lands in painEnd's 0.3 s
         villain.transform.position = hero.transform.position + hero.transform.forward * 0.9f;
         Host.Tap(390, 140);
         Host.Step(2);
