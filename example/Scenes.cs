@@ -442,7 +442,8 @@ public static class Scenes
         GameObject ball = Host.Prefab("catapulBall");
         catapulBallS b = ball.AddComponent<catapulBallS>();
         ball.AddComponent<Rigidbody>();
-        Collider<SphereCollider>(ball, 0, 0.3f, 0, 0);
+        Collider<SphereCollider>(ball, 0, 6, 0, 0);            // catapulBallS widens it to 22 as it lands, then sets it back to 6
+        ball.transform.localScale = Vector3.one * 0.05f;       // in the world: a ball of radius 0.3, a blast of 1.1
         b.ballOnLand = Snd("ballOnLand");
         b.ballOnLand.AddComponent<destroyThisTimed>().destroyTime = 1;     // a landing effect ends by itself
         b.ballOnLandSnd = Snd("ballOnLandSnd");
@@ -492,6 +493,7 @@ public static class Scenes
         s.swordH = Obj("eHandCollider", v, 0.2f, 1.2f, 0.4f);
         s.swordL = Obj("elegCollider", v, 0.2f, 0.4f, 0.4f);
         foreach (GameObject part in new[] { s.sword, s.swordH, s.swordL }) Collider<BoxCollider>(part, 0, 0.2f, 0.2f, 0.6f, false);
+        s.sword.AddComponent<ParticleSystem>();
         s.legColliderPos = Obj("legColliderPos", v);
         s.legColl = Obj("legColl", v);
         s.blood = Snd("villianBlood"); s.deadPart = Snd("deadPart"); s.attackSnd1 = Snd("villianAttackSnd1"); s.attackSnd2 = Snd("villianAttackSnd2");

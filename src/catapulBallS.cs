@@ -83,9 +83,9 @@ public class catapulBallS : MonoBehaviour
                 hasLanded = true;
             }
 
-            // Waiting until the end of the frame keeps the widened collider in place for that
-            // frame.
-            yield return new WaitForEndOfFrame();
+            // Waiting for the next physics step keeps the widened collider in place while it
+            // runs.
+            yield return new WaitForFixedUpdate();
             GetComponent<SphereCollider>().radius = 6;
             Destroy(gameObject);
         }

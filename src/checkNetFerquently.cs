@@ -26,6 +26,7 @@ public class checkNetFerquently : UnityEngine.MonoBehaviour {
 		items = new string[2];
 		UnityEngine.WWW itemsData = new UnityEngine.WWW("http://www.gamehost.example/unityAddsPriority.php");
 		yield return new UnityEngine.WaitForSeconds(4f);
+		yield return itemsData;
 		string itemsDataString = itemsData.text;
 		// The reply is split on semicolons. Fewer than five fields marks the game offline. With
 		// five or more, only a matching second field sets it online; otherwise the flag keeps its

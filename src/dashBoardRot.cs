@@ -26,7 +26,7 @@ public class dashBoardRot : MonoBehaviour
         {
             rightFingerInput = touch.deltaPosition * Time.deltaTime;
         }
-        else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+        else if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
         {
             rightFingerInput = new Vector2(0, 0);
         }

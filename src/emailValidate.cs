@@ -21,7 +21,7 @@ public class emailValidate : MonoBehaviour
         string[] parts = null;
         string[] complexParts = null;
         parts = address.Split(new char[] {"@"[0]});
-        return ((parts.Length == 2) && ((complexParts = parts[1].Split(new char[] {"."[0]})).Length >= 2)) && (complexParts[complexParts.Length - 1].Length != 0);
+        return ((parts.Length == 2) && (parts[0].Length != 0) && ((complexParts = parts[1].Split(new char[] {"."[0]})).Length >= 2)) && (System.Array.IndexOf(complexParts, "") < 0);
     }
 
     public virtual void Main()

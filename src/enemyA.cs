@@ -277,7 +277,7 @@ public class enemyA : UnityEngine.MonoBehaviour
                     this.holdL = ((UnityEngine.GameObject)(((UnityEngine.Component)(aa)).gameObject));
                 }
 
-        if (((UnityEngine.Component)(aa)).transform.localRotation.x == 90)
+        if (UnityEngine.Mathf.Round(((UnityEngine.Component)(aa)).transform.localEulerAngles.x) == 90)
             this.chariotFull = true;
         if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "swordHero"))) {
             this.walking = false;

@@ -13,7 +13,7 @@ public class frame : UnityEngine.MonoBehaviour
     virtual public void Update() {
         this.deltaTime += UnityEngine.Time.deltaTime;
         this.deltaTime /= ((int)(2));
-        this.fpss = ((float)(1) / this.deltaTime);
+        this.fps = ((float)(1) / this.deltaTime);
         this.frameCount++;
         if (!(UnityEngine.Time.time <= this.nextUpdate)) {
             this.nextUpdate = UnityEngine.Time.time + (float)1.0 / this.updateRate;

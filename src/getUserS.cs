@@ -199,12 +199,12 @@ public class getUserS : MonoBehaviour
             dom = parts[1].Split('.');
             if (dom.Length >= 2)
             {
-                if (dom[(dom.Length - 1)].Length == 0)
+                if (parts[0].Length == 0 || System.Array.IndexOf(dom, "") >= 0)
                     result = 0;
-                //Top Leave Domain is Zero Length   
+                //The name or a domain label is Zero Length   
                 else
                     result = 1;
-                //Top Leave Domain length is > 0         
+                //The name and every domain label have length > 0         
             }
             else
                 result = 0;

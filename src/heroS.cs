@@ -154,7 +154,6 @@ public class heroS : MonoBehaviour
                                                             angles.y=90;
                                                             myT.localEulerAngles=angles;
                                                             atkSnd();
-                                                            atkSnd();
                                                             if(UnityEngine.Random.Range(1,3)==1)
                                                             {
                                                                         myAni.Play("hitCross");
@@ -568,7 +567,7 @@ public class heroS : MonoBehaviour
 
                         Destroy((SphereCollider)GetComponent(typeof(SphereCollider)));
                         controller.SendMessage ("losed");
-                        StartCoroutine_Auto(deleteLeftOverE ());
+                        ((controllerS) controller.GetComponent(typeof(controllerS))).StartCoroutine(deleteLeftOverE ());
                   Destroy(gameObject);
             }
             public virtual IEnumerator charCont()

@@ -4,7 +4,7 @@ using UnityEngine;
 public class loading : MonoBehaviour
 {
     public GUITexture loadingF;
-    public int w;
+    public float w;
     public int spd;
     public float wid;
     public GUIText ix;
@@ -24,7 +24,7 @@ public class loading : MonoBehaviour
     public virtual void Update()
     {
         ix.GetComponent<GUIText>().fontSize = Screen.width / 16;
-        w = (int) (w + spd * Time.deltaTime);
+        w = w + spd * Time.deltaTime;
         if (!(w < wid))
         {
             w = 0;

@@ -29,6 +29,7 @@ public class noNetMsg : MonoBehaviour
     {
         WWW item = new WWW("http://www.gameserver.example/geet.php");
         yield return new WaitForSeconds(4);
+        yield return item;
         string itemsDataString = item.text;
         items = itemsDataString.Split(new char[] {";"[0]});
         if (items.Length < 5)

@@ -68,7 +68,7 @@ public class villianS : MonoBehaviour
     {
         myT = transform;
         standing = true;
-        swordParticlesV = GameObject.Find("swordHero");
+        swordParticlesV = sword;
         hero = GameObject.Find("hero");
         rayPos = GameObject.Find("rayPosVil");
         ctrl = GameObject.Find("controller");
@@ -191,7 +191,7 @@ public class villianS : MonoBehaviour
                 standing = false;
                 punching = true;
                 
-                Instantiate(kickSnd, myT.position, myT.rotation);
+                Instantiate(punchSnd, myT.position, myT.rotation);
             }
 
 

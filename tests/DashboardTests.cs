@@ -201,7 +201,7 @@ public class DashboardTests : GameTest
         Dashboard();
         GUITexture bar = Get<GUITexture>("loading");
         Host.Wait(1);
-        Assert.InRange(bar.pixelInset.width, 150, 200);
+        Assert.InRange(bar.pixelInset.width, 200, 205);   // spd 200 a second, each frame's part kept
         Host.Wait(0.5f);
         Assert.InRange(bar.pixelInset.width, 0, 60);
     }
@@ -240,7 +240,16 @@ public class DashboardTests : GameTest
         Assert.Equal(0.1f, Find("icon4").transform.localScale.x, 3);
         Assert.Equal(0.07f, Find("icon1").transform.localScale.z, 3);
         Host.Drag(100, 600, 400, 600);
-        Assert.NotEqual(0f, Find("dashBoard").transform.eulerAngles.y);
+        Transform board = Find("dashBoard").transform;
+        Assert.NotEqual(0f, board.eulerAngles.y);
+
+        Host.Touch(TouchPhase.Began, 100, 600); Host.Step();
+        Host.Touch(TouchPhase.Moved, 160, 600, 60, 0); Host.Step();
+        Host.Touch(TouchPhase.Stationary, 160, 600); Host.Step();
+        float held = board.eulerAngles.y;
+        Host.Touch(TouchPhase.Stationary, 160, 600); Host.Step();
+        Host.Touch(TouchPhase.Stationary, 160, 600); Host.Step();
+        Assert.Equal(held, board.eulerAngles.y);                // a finger held still turns it no more
     }
 
     [Fact]
@@ -248,7 +257,7 @@ public class DashboardTests : GameTest
     {
         Dashboard();
         Host.Wait(1);
-        Assert.Equal(60, float.Parse(Get<GUIText>("fps").text), 2);
+        Assert.InRange(float.Parse(Get<GUIText>("fps").text), 56, 64);   // the frames of the last quarter second, times 4
         GUIText code = Get<GUIText>("winCode");
         Assert.Equal(Screen.width / 17, code.fontSize);
         Assert.Equal(new Vector2(10, Screen.height / 2), code.pixelOffset);

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -27,7 +28,7 @@ public abstract class GameTest : IDisposable
         Online();
     }
 
-    public void Dispose() { server.Stop(); }
+    public void Dispose() { server.Stop(); if (slow != null) slow.Stop(); }
 
     protected void Online() { HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port); }
 
@@ -52,6 +53,41 @@ public abstract class GameTest : IDisposable
         int port = ((IPEndPoint)closed.LocalEndpoint).Port;
         closed.Stop();
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+    }
+
+    // A slow connection: the game reaches its server through a link that holds each request for
+    // the given real milliseconds, longer than the game's frames take to pass its own waits.
+    TcpListener slow;
+    protected void SlowOnline(int ms)
+    {
+        slow = new TcpListener(IPAddress.Loopback, 0);
+        slow.Start();
+        TcpListener link = slow;
+        int port = server.Port;
+        new Thread(() =>
+        {
+            while (true)
+            {
+                TcpClient game;
+                try { game = link.AcceptTcpClient(); }
+                catch (Exception) { return; }
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    Thread.Sleep(ms);
+                    try
+                    {
+                        using (game)
+                        using (TcpClient to = new TcpClient("127.0.0.1", port))
+                        {
+                            game.GetStream().CopyToAsync(to.GetStream());
+                            to.GetStream().CopyTo(game.GetStream());
+                        }
+                    }
+                    catch (Exception) { }   // the test ended and its server stopped
+                });
+            }
+        }) { IsBackground = true }.Start();
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)slow.LocalEndpoint).Port);
     }
 
     protected static GameObject Find(string name) { return Host.FindAny(name); }

@@ -6,7 +6,12 @@ public class NetworkTests : GameTest
 {
     static currentUserS User() { return Get<currentUserS>("currentUser"); }
     static bool InvalidShown() { return Get<Image>("invalidIDPASS").enabled; }
-    static string Table() { return new WWW("http://www.gameserver.example/geet.php").text; }
+    static string Table()
+    {
+        WWW table = new WWW("http://www.gameserver.example/geet.php");
+        while (table.keepWaiting) { }   // as a coroutine that yields it
+        return table.text;
+    }
 
     static void Login(string email, string password)
     {
@@ -110,6 +115,16 @@ public class NetworkTests : GameTest
     [Fact]
     public void D5_no_message_while_the_server_answers()
     {
+        StartWar("scene2");
+        Host.Wait(8);
+        Assert.Equal(9999, Get<GUITexture>("noNetMes").pixelInset.x);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void D5_no_message_while_a_slow_server_answers()
+    {
+        SlowOnline(1500);
         StartWar("scene2");
         Host.Wait(8);
         Assert.Equal(9999, Get<GUITexture>("noNetMes").pixelInset.x);

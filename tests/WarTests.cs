@@ -45,11 +45,12 @@ public class WarTests : GameTest
         Host.Step();
     }
 
-    // Leaves the first catapult of the track alone.
+    // Leaves the first catapult of the track alone, with no ball in flight.
     static void OneCatapult()
     {
         catapulS first = Get<catapulS>("catapult");
         foreach (catapulS other in GameObject.FindObjectsOfType(typeof(catapulS))) if (other != first) UnityEngine.Object.Destroy(other.gameObject);
+        foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
     }
 
     // Puts the nearest enemy on the hero's path and runs until the hero meets it.
@@ -183,14 +184,14 @@ public class WarTests : GameTest
     }
 
     [Fact]
-    public void W3_a_wave_gives_up_while_a_landing_ball_blocks_every_spot()
+    public void W3_a_wave_gives_up_while_colliders_crowd_every_spot()
     {
         heroS hero = StartWar("scene1");
-        GameObject ballPrefab = Get<catapulS>("catapult").newBall;
         NoCatapults();
         int enemies = Find("container").transform.childCount;
-        GameObject ball = (GameObject)UnityEngine.Object.Instantiate(ballPrefab, hero.transform.position + new Vector3(0, 3, 22), Quaternion.identity);
-        ball.GetComponent<SphereCollider>().radius = 22;  // as catapulBallS widens it in the frame it lands
+        GameObject crowd = new GameObject("crowd");
+        crowd.transform.position = hero.transform.position + new Vector3(0, 3, 22);
+        crowd.AddComponent<BoxCollider>().size = new Vector3(12, 4, 20);
         GameObject ctrl = Find("controller");
         Assert.True(Task.Run(() => ctrl.SendMessage("ene")).Wait(5000), "the wave never ends");
         Assert.Equal(enemies, Find("container").transform.childCount);
@@ -310,6 +311,12 @@ public class WarTests : GameTest
         Assert.True(hero.paining);
         Assert.Equal(0, Count("BallMonster(Clone)"));
         Assert.Equal(gui.fullH - gui.ratioH * 10, gui.health, 3);
+
+        Assert.True(Until(() => !hero.paining, 1.5f));
+        UnityEngine.Object.Instantiate(catapultBall, hero.transform.position + new Vector3(1, 0, 0), Quaternion.identity);
+        Host.Step(3);                                            // it lands beside the hero; its blast reaches it
+        Assert.True(hero.paining);
+        Assert.Equal(gui.fullH - gui.ratioH * 15, gui.health, 3);
     }
 
     // ---- W6 enemies ----
@@ -379,7 +386,7 @@ public class WarTests : GameTest
         enemy.transform.position = ch.GetComponent<chariot>().holdR.transform.position - new Vector3(0, 0.5f, 0);
         Host.Step(3);
         enemyA e = enemy.GetComponent<enemyA>();
-        Assert.True(e.closed1 && !e.canMov);
+        Assert.True(e.closed1 && !e.canMov && e.chariotFull);
         Assert.Equal(90, e.holdR.transform.localEulerAngles.x, 1);
         Assert.Same(e.holdR, e.toFollow);
         e.myAni.Play("dead");

@@ -28,6 +28,7 @@ namespace UnityEngine
         internal static string pendingLevel;
         internal static bool building, inFixed;
         static float fixedAccumulator;
+        static int fixedSteps;
         static readonly Dictionary<string, MethodInfo> methodCache = new Dictionary<string, MethodInfo>();
 
         internal static void Reset()
@@ -220,19 +221,22 @@ namespace UnityEngine
                 if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
                 c.waitingOn = y;
                 if (y is WaitForSeconds) c.resumeAt = Time.time + ((WaitForSeconds)y).seconds;
+                if (y is WaitForFixedUpdate) c.resumeStep = fixedSteps + 1;     // after the next physics step
                 return;
             }
         }
 
-        static void RunCoroutines(bool endOfFrame)
+        // phase: the yield instruction's type that this pass resumes (end of frame, after a physics
+        // step), or null for the pass after Update.
+        static void RunCoroutines(Type phase)
         {
             foreach (Coroutine c in coroutines.ToArray())
             {
                 if (!coroutines.Contains(c)) continue;
                 object w = c.waitingOn;
                 bool ready;
-                if (endOfFrame) ready = w is WaitForEndOfFrame;
-                else if (w is WaitForEndOfFrame) ready = false;
+                if (w is WaitForEndOfFrame || w is WaitForFixedUpdate) ready = w.GetType() == phase && (phase == typeof(WaitForEndOfFrame) || c.resumeStep <= fixedSteps);
+                else if (phase != null) ready = false;
                 else if (w is WaitForSeconds) ready = Time.time >= c.resumeAt - 1e-5f;
                 else if (w is Coroutine) ready = ((Coroutine)w).done;
                 else if (w is CustomYieldInstruction) ready = !((CustomYieldInstruction)w).keepWaiting;
@@ -263,21 +267,23 @@ namespace UnityEngine
             {
                 fixedAccumulator -= Time.fixedDeltaTime;
                 inFixed = true;
+                fixedSteps++;
                 Broadcast("FixedUpdate");
                 Physics.Step(Time.fixedDeltaTime);
                 inFixed = false;
+                RunCoroutines(typeof(WaitForFixedUpdate));
             }
 
             Broadcast("Update");
             RunInvokes();
-            RunCoroutines(false);
+            RunCoroutines(null);
             foreach (Animation a in animations.ToArray())
                 if (Live(a) && a.enabled) a.Advance();
             Broadcast("LateUpdate");
             GUI.drawn.Clear();
             GUI.clickUsed = false;
             Broadcast("OnGUI");
-            RunCoroutines(true);
+            RunCoroutines(typeof(WaitForEndOfFrame));
             ProcessDestroys(false);
             if (pendingLevel != null) LoadPending();
             Input.EndFrame();

@@ -157,6 +157,7 @@ namespace UnityEngine
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingOn;
         internal float resumeAt;
+        internal int resumeStep;
         internal bool done;
     }
 

@@ -135,6 +135,7 @@ namespace UnityEngine
 
     public class YieldInstruction { }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForFixedUpdate : YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal float seconds;
@@ -146,7 +147,8 @@ namespace UnityEngine
     }
 
     // A real HTTP GET (HttpClient takes the standard http_proxy setting); text is the reply's body,
-    // or empty when the server can't be reached. A coroutine that yields it waits for the reply.
+    // or empty while the reply has not come or when the server can't be reached. A coroutine that
+    // yields it waits for the reply.
     public class WWW : CustomYieldInstruction
     {
         readonly Task<string> reply;
@@ -166,7 +168,7 @@ namespace UnityEngine
             catch (Exception) { return ""; }
         }
 
-        public string text { get { return reply.Result; } }
+        public string text { get { return reply.IsCompleted ? reply.Result : ""; } }
         public override bool keepWaiting { get { reply.Wait(); return false; } }
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
     }
