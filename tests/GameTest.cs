@@ -30,7 +30,10 @@ public abstract class GameTest : IDisposable
 
     public void Dispose() { server.Stop(); if (slow != null) slow.Stop(); }
 
-    protected void Online() { HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port); }
+    protected void Online() { ProxyAt(server.Port); }
+
+    // The game's URLs go through the loopback port given.
+    static void ProxyAt(int port) { HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port); }
 
     // The same users, another ad priority list: the online check reads this one.
     protected void ServeAds(string list)
@@ -52,7 +55,7 @@ public abstract class GameTest : IDisposable
         closed.Start();
         int port = ((IPEndPoint)closed.LocalEndpoint).Port;
         closed.Stop();
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+        ProxyAt(port);
     }
 
     // A slow connection: the game reaches its server through a link that holds each request for
@@ -87,7 +90,7 @@ public abstract class GameTest : IDisposable
                 });
             }
         }) { IsBackground = true }.Start();
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)slow.LocalEndpoint).Port);
+        ProxyAt(((IPEndPoint)slow.LocalEndpoint).Port);
     }
 
     protected static GameObject Find(string name) { return Host.FindAny(name); }

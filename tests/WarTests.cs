@@ -38,10 +38,15 @@ public class WarTests : GameTest
         return times;
     }
 
+    static void NoBallsInFlight()
+    {
+        foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
+    }
+
     static void NoCatapults()
     {
         foreach (catapulS c in GameObject.FindObjectsOfType(typeof(catapulS))) UnityEngine.Object.Destroy(c.gameObject);
-        foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
+        NoBallsInFlight();
         Host.Step();
     }
 
@@ -50,7 +55,7 @@ public class WarTests : GameTest
     {
         catapulS first = Get<catapulS>("catapult");
         foreach (catapulS other in GameObject.FindObjectsOfType(typeof(catapulS))) if (other != first) UnityEngine.Object.Destroy(other.gameObject);
-        foreach (catapulBallS b in GameObject.FindObjectsOfType(typeof(catapulBallS))) UnityEngine.Object.Destroy(b.gameObject);
+        NoBallsInFlight();
     }
 
     // Puts the nearest enemy on the hero's path and runs until the hero meets it.

@@ -235,7 +235,8 @@ namespace UnityEngine
                 if (!coroutines.Contains(c)) continue;
                 object w = c.waitingOn;
                 bool ready;
-                if (w is WaitForEndOfFrame || w is WaitForFixedUpdate) ready = w.GetType() == phase && (phase == typeof(WaitForEndOfFrame) || c.resumeStep <= fixedSteps);
+                if (w is WaitForEndOfFrame) ready = phase == typeof(WaitForEndOfFrame);
+                else if (w is WaitForFixedUpdate) ready = phase == typeof(WaitForFixedUpdate) && c.resumeStep <= fixedSteps;
                 else if (phase != null) ready = false;
                 else if (w is WaitForSeconds) ready = Time.time >= c.resumeAt - 1e-5f;
                 else if (w is Coroutine) ready = ((Coroutine)w).done;
