@@ -34,25 +34,24 @@ public class enemyA : UnityEngine.MonoBehaviour
     public bool chariotFull;
 
     virtual public System.Collections.IEnumerator Start() {
-        this.myT = ((UnityEngine.Component)(this)).transform;
-        this.pointsInt = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("pointsInt")));
-        this.hero = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("hero")));
-        this.hT = ((UnityEngine.Transform)(this.hero.transform));
+        this.myT = this.transform;
+        this.pointsInt = UnityEngine.GameObject.Find("pointsInt");
+        this.hero = UnityEngine.GameObject.Find("hero");
+        this.hT = this.hero.transform;
         this.canLook = true;
         this.canMov = true;
         this.iam4hero = true;
         this.walking = true;
-        ((UnityEngine.Animation)(((UnityEngine.Component)(this)).GetComponent<UnityEngine.Animation>())).Play("walk");
-        this.myRigid = ((UnityEngine.Rigidbody)(((UnityEngine.Component)(this)).GetComponent<UnityEngine.Rigidbody>()));
-        this.myAni = ((UnityEngine.Animation)(((UnityEngine.Component)(this)).GetComponent<UnityEngine.Animation>()));
-        yield return (UnityEngine.WaitForEndOfFrame)(new UnityEngine.WaitForEndOfFrame());
-        this.ctrl = ((UnityEngine.GameObject)(UnityEngine.GameObject.Find("controller")));
-        this.scene = ((controllerS)((controllerS)(this.ctrl.GetComponent(typeof(controllerS))))).wars;
+        this.GetComponent<UnityEngine.Animation>().Play("walk");
+        this.myRigid = this.GetComponent<UnityEngine.Rigidbody>();
+        this.myAni = this.GetComponent<UnityEngine.Animation>();
+        yield return new UnityEngine.WaitForEndOfFrame();
+        this.ctrl = UnityEngine.GameObject.Find("controller");
+        this.scene = ((controllerS)this.ctrl.GetComponent(typeof(controllerS))).wars;
     }
 
     virtual public void FixedUpdate() {
-        bool isTrue = true;
-        if (((bool)(this.canMov == isTrue)) && ((bool)(this.walking == isTrue)))
+        if (this.canMov && this.walking)
             this.myRigid.MovePosition(this.myT.position + this.myT.forward * this.runSpd * UnityEngine.Time.deltaTime);
     }
 
@@ -62,56 +61,55 @@ public class enemyA : UnityEngine.MonoBehaviour
         this.myAni.Play("dead");
         this.iam4hero = false;
         this.myRigid.freezeRotation = true;
-        UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(this)).gameObject)), ((float)(1)));
+        UnityEngine.Object.Destroy(this.gameObject, 1);
     }
 
     virtual public void Update() {
-        bool isTrue = true;
-        if (((bool)(this.iam4hero == isTrue)) && (!((UnityEngine.Object)this.hero == (UnityEngine.Object)null))) {
-            this.dist = ((float)(UnityEngine.Vector3.Distance(this.hT.position, this.myT.position)));
-            if (((bool)(this.canLook == isTrue)) && (!(this.dist >= 2)))
+        if (this.iam4hero && this.hero != null) {
+            this.dist = UnityEngine.Vector3.Distance(this.hT.position, this.myT.position);
+            if (this.canLook && !(this.dist >= 2))
                 if (!this.chariotFull)
                     this.myT.LookAt(hT.position);
             if (!(this.dist >= 0.65f))
-                if (((bool)(this.walking == isTrue))) {
+                if (this.walking) {
                     this.walking = false;
                     this.standing = true;
                 }
         }
 
-        if (((bool)(this.standing == isTrue))) {
+        if (this.standing) {
             this.myAni.Play("stand");
             this.rdm += UnityEngine.Time.deltaTime;
             if (!(this.rdm <= 0.4f)) {
-                this.rdmNo = ((int)(UnityEngine.Random.Range(1, 8)));
-                this.rdm = ((int)(0));
+                this.rdmNo = UnityEngine.Random.Range(1, 8);
+                this.rdm = 0;
             }
 
-            if (((bool)(this.rdmNo == 1)) || ((bool)(this.rdmNo == 2))) {
+            if (this.rdmNo == 1 || this.rdmNo == 2) {
                 this.standing = false;
                 this.attacking1 = true;
                 this.myAni.Play("attack");
-                ((UnityEngine.Collider)(this.sword.GetComponent(typeof(UnityEngine.BoxCollider)))).enabled = true;
+                ((UnityEngine.Collider)this.sword.GetComponent(typeof(UnityEngine.BoxCollider))).enabled = true;
             }
 
-            if (((bool)(this.rdmNo == 3))) {
+            if (this.rdmNo == 3) {
                 this.standing = false;
                 this.attacking2 = true;
                 this.myAni.Play("attack2");
-                ((UnityEngine.Collider)(this.sword.GetComponent(typeof(UnityEngine.BoxCollider)))).enabled = true;
+                ((UnityEngine.Collider)this.sword.GetComponent(typeof(UnityEngine.BoxCollider))).enabled = true;
             }
 
-            if (((bool)(this.rdmNo == 4)))
-                this.myRigid.velocity = this.myT.right * ((float)(1));
-            if (((bool)(this.rdmNo == 5)))
-                this.myRigid.velocity = this.myT.right * ((float)((0 - 1)));
-            if (((bool)(this.rdmNo == 6)))
+            if (this.rdmNo == 4)
+                this.myRigid.velocity = this.myT.right;
+            if (this.rdmNo == 5)
+                this.myRigid.velocity = this.myT.right * -1;
+            if (this.rdmNo == 6)
                 this.myRigid.velocity = UnityEngine.Vector3.zero;
         }
 
-        if (((bool)(!this.canMov)) && (((bool)(this.closed1 == isTrue)) && (!this.dying)))
+        if (!this.canMov && this.closed1 && !this.dying)
             this.myT.position = this.toFollow.transform.position;
-        if (((bool)(this.dying == isTrue))) {
+        if (this.dying) {
             UnityEngine.Quaternion rot = this.myT.localRotation;
             rot.x = 0;
             this.myT.localRotation = rot;
@@ -134,7 +132,7 @@ public class enemyA : UnityEngine.MonoBehaviour
         angles = this.myT.localEulerAngles;
         angles.z = 0;
         this.myT.localEulerAngles = angles;
-        if (((bool)(this.scene > 0)) && (!((UnityEngine.Object)this.hero == (UnityEngine.Object)null))) {
+        if (this.scene > 0 && this.hero != null) {
             if (!(this.myT.localPosition.z >= this.hT.localPosition.z - 0.25f)) {
                 angles = this.myT.localEulerAngles;
                 angles.y = 180;
@@ -145,12 +143,12 @@ public class enemyA : UnityEngine.MonoBehaviour
             }
 
             if (!(this.myT.localPosition.z >= this.hT.localPosition.z - 0.75f))
-                UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(this)).gameObject)));
+                UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 
     virtual public void deadEnd() {
-        if (!((UnityEngine.Object)this.holdR == (UnityEngine.Object)null)) {
+        if (this.holdR != null) {
             UnityEngine.Vector3 holdAngles = this.holdR.transform.localEulerAngles;
             holdAngles.x = 0;
             this.holdR.transform.localEulerAngles = holdAngles;
@@ -158,7 +156,7 @@ public class enemyA : UnityEngine.MonoBehaviour
             ((UnityEngine.CapsuleCollider)(this.holdR.GetComponent(typeof(UnityEngine.CapsuleCollider)))).height = 1.5f;
         }
 
-        if (!((UnityEngine.Object)this.holdL == (UnityEngine.Object)null)) {
+        if (this.holdL != null) {
             UnityEngine.Vector3 holdAngles = this.holdL.transform.localEulerAngles;
             holdAngles.x = 0;
             this.holdL.transform.localEulerAngles = holdAngles;
@@ -171,10 +169,10 @@ public class enemyA : UnityEngine.MonoBehaviour
 
     virtual public void spray() {
         for (int i = 0; i < 2; i++) {
-            UnityEngine.GameObject coin = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(this.coins)), new UnityEngine.Vector3(UnityEngine.Random.Range(this.myT.position.x - 0.2f, this.myT.position.x + 0.2f), this.myT.position.y + 0.5f, UnityEngine.Random.Range(this.myT.position.z - 0.2f, this.myT.position.z + 0.2f)), UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(((float)(0)), ((float)(0)), ((float)(90)))))));
+            UnityEngine.GameObject coin = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.coins, new UnityEngine.Vector3(UnityEngine.Random.Range(this.myT.position.x - 0.2f, this.myT.position.x + 0.2f), this.myT.position.y + 0.5f, UnityEngine.Random.Range(this.myT.position.z - 0.2f, this.myT.position.z + 0.2f)), UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0, 0, 90)));
             coin.gameObject.SendMessage("blst");
-            if (((bool)(i == 1)))
-                UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(this)).gameObject)));
+            if (i == 1)
+                UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 
@@ -182,7 +180,7 @@ public class enemyA : UnityEngine.MonoBehaviour
         if (!this.dying) {
             this.standing = true;
             this.attacking1 = false;
-            ((UnityEngine.Collider)(this.sword.GetComponent(typeof(UnityEngine.BoxCollider)))).enabled = false;
+            ((UnityEngine.Collider)this.sword.GetComponent(typeof(UnityEngine.BoxCollider))).enabled = false;
         }
     }
 
@@ -190,54 +188,53 @@ public class enemyA : UnityEngine.MonoBehaviour
         if (!this.dying) {
             this.standing = true;
             this.attacking2 = false;
-            ((UnityEngine.Collider)(this.sword.GetComponent(typeof(UnityEngine.BoxCollider)))).enabled = false;
+            ((UnityEngine.Collider)this.sword.GetComponent(typeof(UnityEngine.BoxCollider))).enabled = false;
         }
     }
 
     virtual public System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider aa) {
-        bool isTrue = true;
-        if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "ballR")) || (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "ballL")))) {
+        if (aa.gameObject.name == "ballR" || aa.gameObject.name == "ballL") {
             this.myT.LookAt(hT.position);
-            this.myRigid.velocity = aa.transform.right * ((float)(5));
+            this.myRigid.velocity = aa.transform.right * 5;
             this.walking = false;
             this.standing = false;
             this.dying = true;
             this.myAni.Play("dead");
         }
 
-        if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "blades"))) {
+        if (aa.gameObject.name == "blades") {
             this.myT.LookAt(aa.transform.position);
-            this.myRigid.velocity = this.myT.forward * ((float)((0 - 15)));
-            UnityEngine.Object.Destroy(((UnityEngine.BoxCollider)(this.GetComponent(typeof(UnityEngine.BoxCollider)))));
+            this.myRigid.velocity = this.myT.forward * -15;
+            UnityEngine.Object.Destroy(this.GetComponent(typeof(UnityEngine.BoxCollider)));
             this.walking = false;
             this.standing = false;
             this.dying = true;
             this.myAni.Play("dead");
-            UnityEngine.Object.Destroy(((UnityEngine.CapsuleCollider)(this.GetComponent(typeof(UnityEngine.CapsuleCollider)))));
+            UnityEngine.Object.Destroy(this.GetComponent(typeof(UnityEngine.CapsuleCollider)));
         }
 
-        if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "cloth(Clone)"))) {
+        if (aa.gameObject.name == "cloth(Clone)") {
             this.canMov = false;
             this.myRigid.isKinematic = true;
-            ((UnityEngine.CapsuleCollider)(this.GetComponent(typeof(UnityEngine.CapsuleCollider)))).radius = 0.3f;
-            yield return (UnityEngine.WaitForSeconds)(new UnityEngine.WaitForSeconds(((float)(1))));
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(this)).gameObject)));
+            ((UnityEngine.CapsuleCollider)this.GetComponent(typeof(UnityEngine.CapsuleCollider))).radius = 0.3f;
+            yield return new UnityEngine.WaitForSeconds(1);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
 
-        if (((bool)(((UnityEngine.Component)(aa)).gameObject.tag == "arrowH"))) {
+        if (aa.gameObject.tag == "arrowH") {
             this.walking = false;
             this.standing = false;
             this.dying = true;
             this.myAni.Play("dead");
         }
 
-        if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "holdR")))
-            if (((UnityEngine.Component)(aa)).transform.localEulerAngles.x == 0)
-                if (((chariot)(aa.transform.parent.GetComponent(typeof(chariot)))).runChariot == isTrue) {
+        if (aa.gameObject.name == "holdR")
+            if (aa.transform.localEulerAngles.x == 0)
+                if (((chariot)aa.transform.parent.GetComponent(typeof(chariot))).runChariot) {
                     this.canMov = false;
                     this.closed1 = true;
-                    this.toFollow = ((UnityEngine.GameObject)(((UnityEngine.Component)(aa)).gameObject));
-                    UnityEngine.Object.Destroy(((UnityEngine.CapsuleCollider)(this.GetComponent(typeof(UnityEngine.CapsuleCollider)))));
+                    this.toFollow = aa.gameObject;
+                    UnityEngine.Object.Destroy(this.GetComponent(typeof(UnityEngine.CapsuleCollider)));
                     this.myRigid.freezeRotation = true;
                     this.canLook = false;
                     UnityEngine.Vector3 angles = this.myT.localEulerAngles;
@@ -249,18 +246,18 @@ public class enemyA : UnityEngine.MonoBehaviour
                     UnityEngine.Vector3 holdAngles = aa.transform.localEulerAngles;
                     holdAngles.x = 90;
                     aa.transform.localEulerAngles = holdAngles;
-                    ((UnityEngine.CapsuleCollider)(aa.GetComponent(typeof(UnityEngine.CapsuleCollider)))).radius = ((float)(1));
-                    ((UnityEngine.CapsuleCollider)(aa.GetComponent(typeof(UnityEngine.CapsuleCollider)))).height = ((float)(7));
-                    this.holdR = ((UnityEngine.GameObject)(((UnityEngine.Component)(aa)).gameObject));
+                    ((UnityEngine.CapsuleCollider)aa.GetComponent(typeof(UnityEngine.CapsuleCollider))).radius = 1;
+                    ((UnityEngine.CapsuleCollider)aa.GetComponent(typeof(UnityEngine.CapsuleCollider))).height = 7;
+                    this.holdR = aa.gameObject;
                 }
 
-        if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "holdL")))
-            if (((UnityEngine.Component)(aa)).transform.localEulerAngles.x == 0)
-                if (((chariot)(aa.transform.parent.GetComponent(typeof(chariot)))).runChariot == isTrue) {
+        if (aa.gameObject.name == "holdL")
+            if (aa.transform.localEulerAngles.x == 0)
+                if (((chariot)aa.transform.parent.GetComponent(typeof(chariot))).runChariot) {
                     this.canMov = false;
                     this.closed1 = true;
-                    this.toFollow = ((UnityEngine.GameObject)(((UnityEngine.Component)(aa)).gameObject));
-                    UnityEngine.Object.Destroy(((UnityEngine.CapsuleCollider)(this.GetComponent(typeof(UnityEngine.CapsuleCollider)))));
+                    this.toFollow = aa.gameObject;
+                    UnityEngine.Object.Destroy(this.GetComponent(typeof(UnityEngine.CapsuleCollider)));
                     this.myRigid.freezeRotation = true;
                     this.canLook = false;
                     UnityEngine.Vector3 angles = this.myT.localEulerAngles;
@@ -272,43 +269,43 @@ public class enemyA : UnityEngine.MonoBehaviour
                     UnityEngine.Vector3 holdAngles = aa.transform.localEulerAngles;
                     holdAngles.x = 90;
                     aa.transform.localEulerAngles = holdAngles;
-                    ((UnityEngine.CapsuleCollider)(aa.GetComponent(typeof(UnityEngine.CapsuleCollider)))).radius = ((float)(1));
-                    ((UnityEngine.CapsuleCollider)(aa.GetComponent(typeof(UnityEngine.CapsuleCollider)))).height = ((float)(7));
-                    this.holdL = ((UnityEngine.GameObject)(((UnityEngine.Component)(aa)).gameObject));
+                    ((UnityEngine.CapsuleCollider)aa.GetComponent(typeof(UnityEngine.CapsuleCollider))).radius = 1;
+                    ((UnityEngine.CapsuleCollider)aa.GetComponent(typeof(UnityEngine.CapsuleCollider))).height = 7;
+                    this.holdL = aa.gameObject;
                 }
 
-        if (UnityEngine.Mathf.Round(((UnityEngine.Component)(aa)).transform.localEulerAngles.x) == 90)
+        if (UnityEngine.Mathf.Round(aa.transform.localEulerAngles.x) == 90)
             this.chariotFull = true;
-        if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "swordHero"))) {
+        if (aa.gameObject.name == "swordHero") {
             this.walking = false;
             this.standing = false;
             this.dying = true;
             this.myAni.Play("dead");
-            if (((bool)(this.closed1 == isTrue))) {
-                UnityEngine.Object.Destroy(((UnityEngine.BoxCollider)(this.GetComponent(typeof(UnityEngine.BoxCollider)))));
-                UnityEngine.Object.Destroy(((UnityEngine.Rigidbody)(this.GetComponent(typeof(UnityEngine.Rigidbody)))));
+            if (this.closed1) {
+                UnityEngine.Object.Destroy(this.GetComponent(typeof(UnityEngine.BoxCollider)));
+                UnityEngine.Object.Destroy(this.GetComponent(typeof(UnityEngine.Rigidbody)));
             }
 
-            UnityEngine.Object.Instantiate(((UnityEngine.Object)(((UnityEngine.GameObject)(this.blood)))), this.myT.position, this.myT.rotation);
-            if (((bool)(UnityEngine.Random.Range(0, (2 - 0)) == 1))) {
-                UnityEngine.GameObject rr1 = ((UnityEngine.GameObject)(((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(this.deadSnd1)), this.myT.position, this.myT.rotation)))));
-                UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.GameObject)(rr1)))), ((float)(1)));
+            UnityEngine.Object.Instantiate(this.blood, this.myT.position, this.myT.rotation);
+            if (UnityEngine.Random.Range(0, 2) == 1) {
+                UnityEngine.GameObject sound = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.deadSnd1, this.myT.position, this.myT.rotation);
+                UnityEngine.Object.Destroy(sound, 1);
             }
             else {
-                UnityEngine.GameObject rr2 = ((UnityEngine.GameObject)(((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(((UnityEngine.Object)(this.deadSnd2)), this.myT.position, this.myT.rotation)))));
-                UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.GameObject)(rr2)))), ((float)(1)));
+                UnityEngine.GameObject sound = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.deadSnd2, this.myT.position, this.myT.rotation);
+                UnityEngine.Object.Destroy(sound, 1);
             }
         }
 
-        if (((bool)(((UnityEngine.Object)(((UnityEngine.Component)(aa)).gameObject)).name == "restricted")))
-            UnityEngine.Object.Destroy(((UnityEngine.Object)(((UnityEngine.Component)(this)).gameObject)));
+        if (aa.gameObject.name == "restricted")
+            UnityEngine.Object.Destroy(this.gameObject);
     }
 
     virtual public void Main() {
-        ((UnityEngine.Animation)(this.GetComponent<UnityEngine.Animation>()))["stand"].speed = 0.4f;
-        ((UnityEngine.Animation)(this.GetComponent<UnityEngine.Animation>()))["dead"].speed = 0.2f;
-        ((UnityEngine.Animation)(this.GetComponent<UnityEngine.Animation>()))["walk"].speed = 0.3f;
-        ((UnityEngine.Animation)(this.GetComponent<UnityEngine.Animation>()))["attack"].speed = 0.4f;
-        ((UnityEngine.Animation)(this.GetComponent<UnityEngine.Animation>()))["attack2"].speed = 0.4f;
+        this.GetComponent<UnityEngine.Animation>()["stand"].speed = 0.4f;
+        this.GetComponent<UnityEngine.Animation>()["dead"].speed = 0.2f;
+        this.GetComponent<UnityEngine.Animation>()["walk"].speed = 0.3f;
+        this.GetComponent<UnityEngine.Animation>()["attack"].speed = 0.4f;
+        this.GetComponent<UnityEngine.Animation>()["attack2"].speed = 0.4f;
     }
 }
