@@ -31,7 +31,7 @@ public class checkNetFerquently : UnityEngine.MonoBehaviour {
 		// The reply is split on semicolons. Fewer than five fields marks the game offline. With
 		// five or more, only a matching second field sets it online; otherwise the flag keeps its
 		// value.
-		items = itemsDataString.Split(";"[0]);
+		items = itemsDataString.Split(';');
 		if (items.Length < 5) {
 			ctrl.GetComponent<controllerS>().isOnline = false;
 		}

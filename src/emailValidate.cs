@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -12,7 +11,7 @@ public class emailValidate : MonoBehaviour
         if (Input.GetKeyUp("v"))
         {
             result = VerifyEmailAddress(toCheck);
-            print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Checked ", toCheck), " result is "), result));
+            print("Checked " + toCheck + " result is " + result);
         }
     }
 
@@ -20,8 +19,8 @@ public class emailValidate : MonoBehaviour
     {
         string[] parts = null;
         string[] complexParts = null;
-        parts = address.Split(new char[] {"@"[0]});
-        return ((parts.Length == 2) && (parts[0].Length != 0) && ((complexParts = parts[1].Split(new char[] {"."[0]})).Length >= 2)) && (System.Array.IndexOf(complexParts, "") < 0);
+        parts = address.Split('@');
+        return ((parts.Length == 2) && (parts[0].Length != 0) && ((complexParts = parts[1].Split('.')).Length >= 2)) && (System.Array.IndexOf(complexParts, "") < 0);
     }
 
     public virtual void Main()

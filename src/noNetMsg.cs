@@ -31,7 +31,7 @@ public class noNetMsg : MonoBehaviour
         yield return new WaitForSeconds(4);
         yield return item;
         string itemsDataString = item.text;
-        items = itemsDataString.Split(new char[] {";"[0]});
+        items = itemsDataString.Split(';');
         if (items.Length < 5)
         {
             Rect inset = noNetMes.pixelInset;
