@@ -43,11 +43,10 @@ public class catapulBallS : MonoBehaviour
 
     public void Update()
     {
-        bool h = true;
         // Translate works in local space, so "up" follows the ball's current facing.
         transform.Translate(Vector3.up * Time.deltaTime * heightSpd);
         transform.LookAt(tar.transform.position);
-        if (height == h)
+        if (height)
             heightSpd = 5;
         else
         {

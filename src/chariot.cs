@@ -80,11 +80,10 @@ public class chariot : MonoBehaviour
 
     public void Update()
     {
-        bool cc = true;
         // Touch steering runs before the keyboard checks, so both inputs can add to the same
         // frame's movement.
         androidFun();
-        if (runChariot == cc)
+        if (runChariot)
         {
             // Forward motion is along the chariot's local z, at speed units per second.
             myT.Translate(0, 0, speed * Time.deltaTime);
@@ -101,12 +100,11 @@ public class chariot : MonoBehaviour
 
     public void OnTriggerEnter(Collider aa)
     {
-        bool qq = true;
         if (aa.gameObject.name == "catapulBall(Clone)")
         {
             // Hits count only while the chariot is running, but the check below runs on every ball
             // contact; the eighth counted hit brings noofBallsHit to 8 and triggers the wreck.
-            if (runChariot == qq)
+            if (runChariot)
                 noofBallsHit++;
 
             if (noofBallsHit > 7)
@@ -120,7 +118,6 @@ public class chariot : MonoBehaviour
 
     public void androidFun()
     {
-        bool oo = true;
         // fp holds where the touch began and lp its latest point; the gap between them decides the
         // direction.
         foreach (Touch t in Input.touches)
@@ -136,7 +133,7 @@ public class chariot : MonoBehaviour
                 lp = t.position;
             }
 
-            if (runChariot == oo)
+            if (runChariot)
             {
                 // A drag of more than 10 pixels to the left moves the chariot left, and more than
                 // 10 to the right moves it right; within 10 nothing happens. For example, a start

@@ -36,12 +36,11 @@ public class coinsS : MonoBehaviour
 
     public void Update()
     {
-        bool hy = true;
         coinChild.transform.LookAt(mainCamera.transform);
         // Facing the collector every frame is what lets the forward translation below home in on
         // it.
         myT.LookAt(collector.transform);
-        if (gotoTar == hy)
+        if (gotoTar)
             myT.Translate(Vector3.forward * Time.deltaTime * 25);
     }
 

@@ -74,11 +74,10 @@ public class controllerS : MonoBehaviour
 
     public void OnGUI()
     {
-        bool tr = true;
         btW = Screen.width / 3;
         btH = Screen.width / 9;
         //titlescreen
-        if (titleBG == tr)
+        if (titleBG)
         {
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bgTitle);
             if (GUI.Button(new Rect(10, Screen.height - btH * 3.7f, btW, btH), " ", SkinPlay))
@@ -97,7 +96,7 @@ public class controllerS : MonoBehaviour
             if (GUI.Button(new Rect(10, Screen.height - btH * 1.5f, btW, btH), " ", SkinMore)) more();
         }
         //playMap
-        if (bgTitleMapBoo == tr)
+        if (bgTitleMapBoo)
         {
             if (wars > 0) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bgTitleMap);
             if (wars == 1 && GUI.Button(new Rect(Screen.width/8, Screen.height/6, Screen.width/4, Screen.width/4), " ", war1))
@@ -147,7 +146,7 @@ public class controllerS : MonoBehaviour
 
             GetComponent<AudioSource>().volume = 0.25f;
         }
-        if (pause == tr && !titleBG)
+        if (pause && !titleBG)
         {
             
             if (about == 0) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bgTitle); //set image
@@ -329,8 +328,7 @@ public class controllerS : MonoBehaviour
     }
     public void upDateUserPoints()
     {
-        bool tr = true;
-        if (wegotDB && isOnline == tr)//got data base = success @mobile
+        if (wegotDB && isOnline)//got data base = success @mobile
         {
             userInputs.GetComponent<Canvas>().enabled = true;
             loggedIn = ((currentUserS)cu.GetComponent(typeof(currentUserS))).loggedIn;

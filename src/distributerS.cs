@@ -29,7 +29,7 @@ public class distributerS : MonoBehaviour {
 	public float sss;
 	void Start() {
 		container = GameObject.Find("container");
-		wars = ((controllerS)((Component)this).gameObject.GetComponent(typeof(controllerS))).wars;
+		wars = ((controllerS)gameObject.GetComponent(typeof(controllerS))).wars;
 		hero = GameObject.Find("hero");
 		hT=hero.transform;
 		if(wars==1){InvokeRepeating("ene", 0, 4.5f); hIntervels=25;}
@@ -85,7 +85,7 @@ public class distributerS : MonoBehaviour {
 		if(wars!=3){noofRocks=100;rockArea=400;}else{noofRocks=300;rockArea=1200;}
 		for(int i=0; i < noofRocks; i++)
 		{
-		float z = UnityEngine.Random.Range (((Component)this).transform.position.z, ((Component)this).transform.position.z + rockArea);
+		float z = UnityEngine.Random.Range (transform.position.z, transform.position.z + rockArea);
 		int y = UnityEngine.Random.Range (0, 360);
 		float x = UnityEngine.Random.Range (0.1f, 0.9f);
 		GameObject a = (GameObject)Instantiate(rock, new Vector3(-15, 0, z), Quaternion.Euler(0, y, 0));
@@ -102,7 +102,7 @@ public class distributerS : MonoBehaviour {
 		float y = 0;
 		Vector3 pos=new Vector3(x, y, hT.position.z+9);
 		if(!v){
-		GameObject hx = ((GameObject)Instantiate (health, pos, transform.rotation));
+		GameObject hx = (GameObject)Instantiate (health, pos, transform.rotation);
 		((healthGeneratorS)hx.GetComponent(typeof(healthGeneratorS))).oneTimeH=true;
 		}
 	}

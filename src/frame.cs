@@ -12,16 +12,16 @@ public class frame : UnityEngine.MonoBehaviour
 
     virtual public void Update() {
         this.deltaTime += UnityEngine.Time.deltaTime;
-        this.deltaTime /= ((int)(2));
-        this.fps = ((float)(1) / this.deltaTime);
+        this.deltaTime /= 2;
+        this.fps = 1 / this.deltaTime;
         this.frameCount++;
         if (!(UnityEngine.Time.time <= this.nextUpdate)) {
-            this.nextUpdate = UnityEngine.Time.time + (float)1.0 / this.updateRate;
-            this.fpss = ((float)(this.frameCount * updateRate));
+            this.nextUpdate = UnityEngine.Time.time + 1 / this.updateRate;
+            this.fpss = this.frameCount * updateRate;
             this.frameCount = 0;
         }
 
         this.txt2no = this.fpss.ToString();
-        ((UnityEngine.GUIText)(((UnityEngine.Component)(this)).GetComponent<UnityEngine.GUIText>())).text = txt2no;
+        this.GetComponent<UnityEngine.GUIText>().text = txt2no;
     }
 }

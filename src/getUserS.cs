@@ -73,12 +73,11 @@ public class getUserS : MonoBehaviour
         inputEmail = (gameObject.GetComponent(typeof(dataInserter)) as dataInserter).inputEmail;
 
         result = VerifyEmailAddress(inputEmail);
-        bool tri = true;
         
         yield return new WaitForEndOfFrame();
 
 
-        if (result == tri)
+        if (result)
             checkInputs();
         else
         {

@@ -79,13 +79,13 @@ public class guiS : MonoBehaviour
 		if (scene == 0) {
 
 
-			((GUITexture)healthIn.GetComponent<GUITexture>()).enabled = false;
-			((GUITexture)healthOut.GetComponent<GUITexture>()).enabled = false;
-			((GUITexture)guiDown.GetComponent<GUITexture>()).enabled = false;
-			((GUITexture)arrow.GetComponent<GUITexture>()).enabled = false;
-			((GUITexture)ball.GetComponent<GUITexture>()).enabled = false;
-			((GUITexture)carpet.GetComponent<GUITexture>()).enabled = false;
-			((GUITexture)carpetX.GetComponent<GUITexture>()).enabled = false;
+			healthIn.GetComponent<GUITexture>().enabled = false;
+			healthOut.GetComponent<GUITexture>().enabled = false;
+			guiDown.GetComponent<GUITexture>().enabled = false;
+			arrow.GetComponent<GUITexture>().enabled = false;
+			ball.GetComponent<GUITexture>().enabled = false;
+			carpet.GetComponent<GUITexture>().enabled = false;
+			carpetX.GetComponent<GUITexture>().enabled = false;
 		}
 	 
 		ww = Screen.width / 2;
@@ -110,26 +110,26 @@ public class guiS : MonoBehaviour
 		hitPos.y = 0.1f;
 		hitTxr.transform.position = hitPos;
 
-	    ((GUITexture)ball.GetComponent<GUITexture>()).enabled = false;
+	    ball.GetComponent<GUITexture>().enabled = false;
 		heroS hero_script = (heroS) this.hero.GetComponent(typeof (heroS));
 		hero_script.arm1.GetComponent<SphereCollider> ().enabled = false;
 
-		((GUITexture)arrow.GetComponent<GUITexture>()).enabled = false;
+		arrow.GetComponent<GUITexture>().enabled = false;
 
 		hero_script.arm2.GetComponent<SphereCollider> ().enabled = false;
 
-		((GUITexture)carpet.GetComponent<GUITexture>()).enabled = false;
+		carpet.GetComponent<GUITexture>().enabled = false;
 
 		hero_script.arm3.GetComponent<SphereCollider> ().enabled = false;
 
 		if (scene == 2) {
-			((GUITexture)ball.GetComponent<GUITexture>()).enabled = true;
+			ball.GetComponent<GUITexture>().enabled = true;
 			hero_script.arm1.GetComponent<SphereCollider> ().enabled = true;
 		}
 		if (scene == 3) {
-			((GUITexture)ball.GetComponent<GUITexture>()).enabled = true;
+			ball.GetComponent<GUITexture>().enabled = true;
 			hero_script.arm1.GetComponent<SphereCollider> ().enabled = true;
-			((GUITexture)arrow.GetComponent<GUITexture>()).enabled = true;
+			arrow.GetComponent<GUITexture>().enabled = true;
 			hero_script.arm2.GetComponent<SphereCollider> ().enabled = true;
 		}
 		
@@ -169,7 +169,6 @@ public class guiS : MonoBehaviour
 	
     public virtual void Update() {
 
-		bool uw = true;
 		Rect healthRect = healthIn.pixelInset;
 		healthRect.width = health;
 		healthIn.pixelInset = healthRect;
@@ -177,7 +176,7 @@ public class guiS : MonoBehaviour
 		this.wid = Screen.width / 3;
 		ww = Screen.width / 2;
 		
-		if (joyStkMov == uw) {
+		if (joyStkMov) {
 			Rect joyBgRect = joyBg.pixelInset;
 			joyBgRect.x += Time.deltaTime * 120;
 			joyBg.pixelInset = joyBgRect;
@@ -195,7 +194,7 @@ public class guiS : MonoBehaviour
 				this.joyBg.pixelInset = joyBgRect;
 			}
 		} 
-		if (hitStkMov == uw) {
+		if (hitStkMov) {
 
 			// lees than 0.7 so that it reaches in between of screen not so furue
 			Vector3 hitPos = hitTxr.transform.position;
@@ -274,9 +273,9 @@ public class guiS : MonoBehaviour
 		yield return new WaitForSeconds(4);
 		this.dnA = 2;
 
-       GameObject ra = (GameObject) UnityEngine.Object.Instantiate (this.reArrangeSnd, this.transform.position, (Quaternion) this.transform.rotation);
+       GameObject ra = (GameObject) UnityEngine.Object.Instantiate (this.reArrangeSnd, this.transform.position, this.transform.rotation);
 		
-		UnityEngine.Object.Destroy((UnityEngine.Object)ra, (float) 2); 
+		UnityEngine.Object.Destroy(ra, 2); 
 
 		arrowFly arrowscript = (arrowFly) this.arrows.GetComponent(typeof(arrowFly));
 		arrowscript.canThrow = true;
@@ -290,9 +289,9 @@ public class guiS : MonoBehaviour
 		yield return new WaitForSeconds(4);
 		this.dnB = 2;
 
-		GameObject ra = (GameObject) UnityEngine.Object.Instantiate (this.reArrangeSnd, this.transform.position, (Quaternion) this.transform.rotation);
+		GameObject ra = (GameObject) UnityEngine.Object.Instantiate (this.reArrangeSnd, this.transform.position, this.transform.rotation);
 
-		UnityEngine.Object.Destroy((UnityEngine.Object)ra, (float) 2);
+		UnityEngine.Object.Destroy(ra, 2);
 
 		ballFly ballscript = (ballFly) this.ballSwiper.GetComponent(typeof(ballFly));
 		ballscript.canThrow = true;
@@ -308,8 +307,8 @@ public class guiS : MonoBehaviour
 
 
 		this.dnC = 2;
-		GameObject ra = (GameObject) UnityEngine.Object.Instantiate (this.reArrangeSnd, this.transform.position, (Quaternion) this.transform.rotation);
-		UnityEngine.Object.Destroy((UnityEngine.Object)ra, (float) 2); 
+		GameObject ra = (GameObject) UnityEngine.Object.Instantiate (this.reArrangeSnd, this.transform.position, this.transform.rotation);
+		UnityEngine.Object.Destroy(ra, 2); 
 
 		carpetFly carpetscript = (carpetFly) this.carpetSwiper.GetComponent(typeof(carpetFly));
 		carpetscript.canThrow = true;
@@ -317,12 +316,11 @@ public class guiS : MonoBehaviour
 
 
 	public virtual void cc() {
-		((GUITexture)lit.GetComponent<GUITexture>()).enabled = false; 
+		lit.GetComponent<GUITexture>().enabled = false; 
 	}
 
 	public virtual void LateUpdate() {
-		bool ki = true ;
-		if (this.villian == ki) {
+		if (this.villian) {
 			if (!(guiDown.pixelInset.y <= -175)) {
 				// Speed of lose down level 
 				Rect h = this.guiDown.pixelInset;
@@ -369,30 +367,29 @@ public class guiS : MonoBehaviour
 		joyRect.x = -120 ;
 		joy.pixelInset = joyRect;
 
-		((GUITexture)joyBg.GetComponent<GUITexture>()).enabled = true;
-		((GUITexture)joy.GetComponent<GUITexture>()).enabled = true;
-		((GUITexture)hitTxr.GetComponent<GUITexture>()).enabled = true;
+		joyBg.GetComponent<GUITexture>().enabled = true;
+		joy.GetComponent<GUITexture>().enabled = true;
+		hitTxr.GetComponent<GUITexture>().enabled = true;
 	}
 	
 	public virtual void OnGUI() {
-		bool d = true;
 
-		if (this.arm1Unlk == d) GUI.DrawTexture(new Rect((float) (Screen.width/8), (float) (Screen.height / 8) , Screen.width / 1.35f, (float) Screen.width / 1), this.arm1);
-		if (this.arm2Unlk == d) GUI.DrawTexture(new Rect((float) (Screen.width/8), (float) (Screen.height / 8) , Screen.width / 1.35f, (float) Screen.width / 1), this.arm2);
-		if (this.arm3Unlk == d) GUI.DrawTexture(new Rect((float) (Screen.width/8), (float) (Screen.height / 8) , Screen.width / 1.35f, (float) Screen.width / 1), this.arm3);
-		if (this.arm1Unlk == d || this.arm2Unlk == d || this.arm3Unlk == d) {
+		if (this.arm1Unlk) GUI.DrawTexture(new Rect(Screen.width/8, Screen.height / 8 , Screen.width / 1.35f, Screen.width / 1), this.arm1);
+		if (this.arm2Unlk) GUI.DrawTexture(new Rect(Screen.width/8, Screen.height / 8 , Screen.width / 1.35f, Screen.width / 1), this.arm2);
+		if (this.arm3Unlk) GUI.DrawTexture(new Rect(Screen.width/8, Screen.height / 8 , Screen.width / 1.35f, Screen.width / 1), this.arm3);
+		if (this.arm1Unlk || this.arm2Unlk || this.arm3Unlk) {
 			Time.timeScale = 0;
-			if (GUI.Button(new Rect((float) (Screen.width / 3), (float) (Screen.width / 1), (float) (Screen.width / 3), (float) (Screen.width / 3 / 3)), " ", continu)) {
-				if (this.arm1Unlk == d) {
-				((GUITexture)ball.GetComponent<GUITexture>()).enabled = true;
+			if (GUI.Button(new Rect(Screen.width / 3, Screen.width / 1, Screen.width / 3, Screen.width / 3 / 3), " ", continu)) {
+				if (this.arm1Unlk) {
+				ball.GetComponent<GUITexture>().enabled = true;
 			}
-			if (this.arm2Unlk == d) {
-				((GUITexture)arrow.GetComponent<GUITexture>()).enabled = true;
+			if (this.arm2Unlk) {
+				arrow.GetComponent<GUITexture>().enabled = true;
 				heroS d8s = (heroS) this.hero.GetComponent(typeof (heroS));
 				d8s.arm2.GetComponent<SphereCollider> ().enabled = true;
 			}
-			if (this.arm3Unlk == d) {
-				((GUITexture)carpet.GetComponent<GUITexture>()).enabled = true;
+			if (this.arm3Unlk) {
+				carpet.GetComponent<GUITexture>().enabled = true;
 				heroS de = (heroS) this.hero.GetComponent(typeof (heroS));
 				de.arm3.GetComponent<SphereCollider> ().enabled = true;
 			}

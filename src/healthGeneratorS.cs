@@ -13,9 +13,9 @@ public class healthGeneratorS : MonoBehaviour
 
 	public virtual void rare() {
 		if (!oneTimeH) {
-			if (!(this.transform.localPosition.z >= hero.transform.localPosition.z - 1)) UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+			if (!(this.transform.localPosition.z >= hero.transform.localPosition.z - 1)) UnityEngine.Object.Destroy(this.gameObject);
 		}
-		else if (!(this.transform.localPosition.z >= hero.transform.localPosition.z - 20)) UnityEngine.Object.Destroy((UnityEngine.Object)this.gameObject);
+		else if (!(this.transform.localPosition.z >= hero.transform.localPosition.z - 20)) UnityEngine.Object.Destroy(this.gameObject);
 	}
 
 

@@ -110,7 +110,7 @@ public class heroS : MonoBehaviour
             {
                         yield return new WaitForEndOfFrame();
                         swordParticles = GameObject.Find("swordHero");
-                        ((Collider) swordParticles.GetComponent<BoxCollider>()).enabled = false;
+                        swordParticles.GetComponent<BoxCollider>().enabled = false;
                         spd=2;
                         myT = transform;
                         myRigid = GetComponent<Rigidbody>();
@@ -478,11 +478,11 @@ public class heroS : MonoBehaviour
             }
             public virtual IEnumerator parti ()
             {
-                ((Collider) swordParticles.GetComponent<BoxCollider>()).enabled = true;
+                swordParticles.GetComponent<BoxCollider>().enabled = true;
                 swordParticles.GetComponent<ParticleSystem>().emissionRate = 300;
                 yield return new WaitForSeconds(1);
                 swordParticles.GetComponent<ParticleSystem>().emissionRate = 0;
-                ((Collider) swordParticles.GetComponent<BoxCollider>()).enabled = false;
+                swordParticles.GetComponent<BoxCollider>().enabled = false;
             }
             public virtual IEnumerator painingFun ()
             {
@@ -583,12 +583,12 @@ public class heroS : MonoBehaviour
                                         joy.pixelInset=inset;
                                         ((ThirdPersonController) GetComponent(typeof(ThirdPersonController))).h=0;
                                         ((ThirdPersonController) GetComponent(typeof(ThirdPersonController))).v = 0;
-                                        ((Collider) GetComponent<CharacterController>()).enabled=false;
-                                        ((Behaviour) GetComponent<ThirdPersonController>()).enabled=false;
+                                        GetComponent<CharacterController>().enabled=false;
+                                        GetComponent<ThirdPersonController>().enabled=false;
                                         yield return new WaitForSeconds(0.5F);
                             Vector3 posCurrent= new Vector3 (myT.position.x,myT.position.y,myT.position.z);
-                                        ((Collider) GetComponent<CharacterController>()).enabled=true;
-                                        ((Behaviour) GetComponent<ThirdPersonController>()).enabled=true;
+                                        GetComponent<CharacterController>().enabled=true;
+                                        GetComponent<ThirdPersonController>().enabled=true;
                                         myT.position=posCurrent;
                                         
                         }
@@ -661,12 +661,12 @@ public class heroS : MonoBehaviour
                                 controller.SendMessage ("monsterF");
                         restricted.SetActive(true);
                                 Vector3 posCurrent = new Vector3 (myT.position.x, myT.position.y, myT.position.z);
-                        ((Collider) GetComponent<CharacterController>()).enabled = true;
+                        GetComponent<CharacterController>().enabled = true;
                                 ((Behaviour) GetComponent(typeof(ThirdPersonController))).enabled = true;
                                 myT.position = posCurrent;
-                                ((Collider) arm1.GetComponent<SphereCollider>()).enabled = false;
-                                ((Collider) arm2.GetComponent<SphereCollider>()).enabled = false;
-                                ((Collider) arm3.GetComponent<SphereCollider>()).enabled = false;
+                                arm1.GetComponent<SphereCollider>().enabled = false;
+                                arm2.GetComponent<SphereCollider>().enabled = false;
+                                arm3.GetComponent<SphereCollider>().enabled = false;
                                 ((Behaviour) cam.GetComponent(typeof(SmoothFollow))).enabled = true;
                                 ((SmoothFollow) cam.GetComponent(typeof(SmoothFollow))).height = 0.5f;
                                 ((distributerS) controller.GetComponent(typeof(distributerS))).CancelInvoke ("ene");
@@ -720,18 +720,18 @@ public class heroS : MonoBehaviour
                                 if (scene == 1) {
                                         ((guiS) guiAll.GetComponent(typeof(guiS))).arm1Unlk = true;
                                         GameObject g1 = GameObject.Find ("ball");
-                                        ((Collider) g1.GetComponent<SphereCollider>()).enabled = true;
+                                        g1.GetComponent<SphereCollider>().enabled = true;
 
                                 }
                                 if (scene == 2) {
                                         ((guiS) guiAll.GetComponent(typeof(guiS))).arm2Unlk = true;
                                  GameObject g2 = GameObject.Find ("arrows");
-                                ((Collider) g2.GetComponent<SphereCollider>()).enabled = true;
+                                g2.GetComponent<SphereCollider>().enabled = true;
                         }
                                 if (scene == 3) {
                                         ((guiS) guiAll.GetComponent(typeof(guiS))).arm3Unlk = true;
                                  GameObject g3 = GameObject.Find ("carpetSwiper");
-                                ((Collider) g3.GetComponent<SphereCollider>()).enabled = true;
+                                g3.GetComponent<SphereCollider>().enabled = true;
                         }
                         }
                         if (aa.gameObject.name == "sideBars") {
@@ -888,8 +888,8 @@ public class heroS : MonoBehaviour
                 if (joy.HitTest(Input.GetTouch(0).position))
                 {
                             touched=true;
-                    ((Collider) GetComponent<CharacterController>()).enabled=true;
-                    ((Behaviour) GetComponent<ThirdPersonController>()).enabled=true;
+                    GetComponent<CharacterController>().enabled=true;
+                    GetComponent<ThirdPersonController>().enabled=true;
                         canWalk = true;
                             walking = true;
                             standing = false;

@@ -13,8 +13,7 @@ public class moveByJoyS : UnityEngine.MonoBehaviour {
 		IsPressed = false;
 	}
 	 public virtual void Update () {
-		bool x = true;
-		if (IsPressed == x) {
+		if (IsPressed) {
 			player.transform.Translate(2 * UnityEngine.Time.deltaTime, 0f, 0f);
 		}
 	}

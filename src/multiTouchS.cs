@@ -19,7 +19,6 @@ public class multiTouchS : UnityEngine.MonoBehaviour {
 		InvokeRepeating("alm", 0f, 0.1f);
 	}
 	 public virtual void Update () {
-		bool x = true;
 		if (UnityEngine.Input.touches.Length > 0) {
 			for (int touchIndex = 0; touchIndex < UnityEngine.Input.touchCount; touchIndex++) {
 				// joyTouch stays true after the finger leaves the background and clears only when
@@ -35,7 +34,7 @@ public class multiTouchS : UnityEngine.MonoBehaviour {
 					hero.GetComponent<UnityEngine.Rigidbody>().velocity = hero.transform.forward * 0f;
 					continue;
 				}
-				if (joyTouch == x) {
+				if (joyTouch) {
 					// Horizontal offset is checked first. With fp (300,200) and lp (250,210), x
 					// gives 50 and y gives -10, so the hero faces 315 degrees. Only leftward
 					// swipes check for diagonals.
