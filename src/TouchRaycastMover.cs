@@ -14,8 +14,7 @@ public class TouchRaycastMover : UnityEngine.MonoBehaviour {
 			UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
 			UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(tp);
 			UnityEngine.Vector3 wp = new UnityEngine.Vector3();
-			UnityEngine.Touch touch = new UnityEngine.Touch();
-			touch = UnityEngine.Input.GetTouch(0);
+			UnityEngine.Touch touch = UnityEngine.Input.GetTouch(0);
 			if (UnityEngine.Physics.Raycast(ray, out hit, float.PositiveInfinity)) {
 				if (hit.rigidbody != null && (touch.phase == UnityEngine.TouchPhase.Stationary || touch.phase == UnityEngine.TouchPhase.Moved)) {
 					wp = UnityEngine.Camera.main.ScreenToWorldPoint(tp);

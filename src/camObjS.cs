@@ -23,19 +23,16 @@ public class camObjS : MonoBehaviour
         // The null check stops the following once the hero has been destroyed.
         if (hero != null)
         {
-            float xx = heroT.position.x;
-            Vector3 dd = myT.position;
-            dd.x = xx;
-            myT.position = dd;
+            Vector3 pos = myT.position;
+            pos.x = heroT.position.x;
+            myT.position = pos;
             // For example, a hero at (3, 1, 10) puts this object at (3, 1.5, 11).
-            float vv = heroT.position.y + 0.5f;
-            Vector3 ZZ = myT.position;
-            ZZ.y = vv;
-            myT.position = ZZ;
-            float ff = heroT.position.z + 1;
-            Vector3 gg = myT.position;
-            gg.z = ff;
-            myT.position = gg;
+            pos = myT.position;
+            pos.y = heroT.position.y + 0.5f;
+            myT.position = pos;
+            pos = myT.position;
+            pos.z = heroT.position.z + 1;
+            myT.position = pos;
         }
     }
 }

@@ -20,18 +20,15 @@ public class catapulTarS : MonoBehaviour
         {
             // x stays within 2 units of the hero and z within 1, and y is forced to 0. For
             // example, a hero at (4, y, 30) gives an x between 2 and 6 and a z between 29 and 31.
-            float x = Random.Range(hero.transform.position.x - 2, hero.transform.position.x + 2);
-            Vector3 a = transform.position;
-            a.x = x;
-            transform.position = a;
-            int y = 0;
-            Vector3 b = transform.position;
-            b.y = y;
-            transform.position = b;
-            float z = Random.Range(hero.transform.position.z - 1, hero.transform.position.z + 1);
-            Vector3 c = transform.position;
-            c.z = z;
-            transform.position = c;
+            Vector3 pos = transform.position;
+            pos.x = Random.Range(hero.transform.position.x - 2, hero.transform.position.x + 2);
+            transform.position = pos;
+            pos = transform.position;
+            pos.y = 0;
+            transform.position = pos;
+            pos = transform.position;
+            pos.z = Random.Range(hero.transform.position.z - 1, hero.transform.position.z + 1);
+            transform.position = pos;
         }
     }
 }

@@ -69,12 +69,10 @@ public class chariot : MonoBehaviour
     public void safeSide()
     {
         Vector3 a = holdL.transform.localScale;
-        float x = 0.35f;
-        a.x = x;
+        a.x = 0.35f;
         holdL.transform.localScale = a;
         Vector3 b = holdR.transform.localScale;
-        float y = 0.35f;
-        b.x = y;
+        b.x = 0.35f;
         holdR.transform.localScale = b;
     }
 

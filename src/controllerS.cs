@@ -271,23 +271,22 @@ public class controllerS : MonoBehaviour
 
     public void losed()
     {
-        ((AudioSource)GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().clip = menuSnd;
+        GetComponent<AudioSource>().clip = menuSnd;
         GetComponent<AudioSource>().Play();
         StartCoroutine(removeEnemies());
         loseF();
     }
     public IEnumerator endOfLineFun()
     {
-        ((AudioSource)GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().clip = endOfLineSnd;
+        GetComponent<AudioSource>().clip = endOfLineSnd;
         GetComponent<AudioSource>().Play();
         yield return new WaitForSeconds(5);
-        ((AudioSource)GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().clip = menuSnd;
+        GetComponent<AudioSource>().clip = menuSnd;
         GetComponent<AudioSource>().Play();
         StartCoroutine(removeEnemies());
 
         pointsNo.SendMessage("plus1000");
-        GameObject win100_ = GameObject.Find("win100");
-        ((win100)win100_.GetComponent(typeof(win100))).enabled = true;
+        ((win100)GameObject.Find("win100").GetComponent(typeof(win100))).enabled = true;
     }
     public IEnumerator removeEnemies()
     {
@@ -307,7 +306,7 @@ public class controllerS : MonoBehaviour
     {
         titleBG = false;
         Time.timeScale = 1;
-        ((AudioSource)GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().clip = ofChariotSnd;
+        GetComponent<AudioSource>().clip = ofChariotSnd;
         GetComponent<AudioSource>().Play();
     }
     public void resumeF()
@@ -343,8 +342,7 @@ public class controllerS : MonoBehaviour
 
     public void skipNshowADD()
     {
-        int pz = ((pointsS)pointsNo.GetComponent(typeof(pointsS))).points;
-        ((interSceneS)interScene.GetComponent(typeof(interSceneS))).points = pz;
+        ((interSceneS)interScene.GetComponent(typeof(interSceneS))).points = ((pointsS)pointsNo.GetComponent(typeof(pointsS))).points;
         showAddWinOrLose();
     }
     public void showAddWin()

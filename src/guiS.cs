@@ -385,13 +385,13 @@ public class guiS : MonoBehaviour
 			}
 			if (this.arm2Unlk) {
 				arrow.GetComponent<GUITexture>().enabled = true;
-				heroS d8s = (heroS) this.hero.GetComponent(typeof (heroS));
-				d8s.arm2.GetComponent<SphereCollider> ().enabled = true;
+				heroS hero_script = (heroS) this.hero.GetComponent(typeof (heroS));
+				hero_script.arm2.GetComponent<SphereCollider> ().enabled = true;
 			}
 			if (this.arm3Unlk) {
 				carpet.GetComponent<GUITexture>().enabled = true;
-				heroS de = (heroS) this.hero.GetComponent(typeof (heroS));
-				de.arm3.GetComponent<SphereCollider> ().enabled = true;
+				heroS hero_script = (heroS) this.hero.GetComponent(typeof (heroS));
+				hero_script.arm3.GetComponent<SphereCollider> ().enabled = true;
 			}
 			this.arm1Unlk = false;
 			this.arm2Unlk = false;

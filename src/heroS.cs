@@ -12,7 +12,7 @@ public class heroS : MonoBehaviour
                 private GameObject rayPos;
                 private Vector3 fwd;
                 private RaycastHit hit;
-                        private Collider aaa;
+                        private Collider hurtBy;
                         private GameObject swordParticles;
                         private GameObject chariotCurrent;
                 
@@ -504,7 +504,7 @@ public class heroS : MonoBehaviour
                             Destroy(sound2,1);                           
                         }
 
-                var bld2 = (GameObject)Instantiate (blood, aaa.transform.position, myT.rotation);
+                var bld2 = (GameObject)Instantiate (blood, hurtBy.transform.position, myT.rotation);
                 Destroy (bld2, 1.5f);
                 canWalk=false;
                         standing = false;
@@ -533,7 +533,7 @@ public class heroS : MonoBehaviour
                                                 myAni.Play("pain");
                                     }
                                     if(villian==true)
-                                                myRigid.velocity=aaa.transform.root.forward*3;
+                                                myRigid.velocity=hurtBy.transform.root.forward*3;
             }
             public virtual void painEnd ()
             {
@@ -596,7 +596,7 @@ public class heroS : MonoBehaviour
             public virtual IEnumerator OnTriggerEnter (Collider aa)
                         {
                         if (aa.gameObject.name == "swordEnemy" || aa.gameObject.name == "eHandCollider" || aa.gameObject.name == "elegCollider") {
-                                aaa = aa;
+                                hurtBy = aa;
                                 StartCoroutine_Auto(charCont ());
                                 if (falling == false && paining == false)
                                         StartCoroutine_Auto(painingFun ());
@@ -619,14 +619,14 @@ public class heroS : MonoBehaviour
                                 myRigid.velocity = transform.forward * -20;
 
 
-                                aaa = aa;
+                                hurtBy = aa;
                                 Destroy (aa.gameObject);
                                 if (falling == false && paining == false)
                                         StartCoroutine_Auto(painingFun ());
 
                         }
                         if (aa.gameObject.name == "BallMonster(Clone)") {
-                                aaa = aa;
+                                hurtBy = aa;
                                 Destroy (aa.gameObject);
                                 StartCoroutine_Auto(charCont ());
                                 if (falling == false && paining == false)
@@ -677,7 +677,7 @@ public class heroS : MonoBehaviour
                                 StartCoroutine_Auto(deleteLeftOverE ());
                         }
                         if (aa.gameObject.name == "partClappingC(Clone)") {
-                                aaa = aa;
+                                hurtBy = aa;
                                 Destroy (aa.gameObject);
                                 StartCoroutine_Auto(charCont ());
                                 myRigid.velocity = aa.transform.forward * 25;
@@ -686,7 +686,7 @@ public class heroS : MonoBehaviour
                                 StartCoroutine_Auto(painingFun ());
                         }
                         if (aa.gameObject.name == "leggParticles(Clone)") {
-                                aaa = aa;
+                                hurtBy = aa;
                                 StartCoroutine_Auto(charCont ());
                                 myRigid.velocity = transform.forward * -25;
                                 standing = false;
@@ -694,7 +694,7 @@ public class heroS : MonoBehaviour
                                 StartCoroutine_Auto(painingFun ());
                         }
                         if (aa.gameObject.name == "tailColli") {
-                                aaa = aa;
+                                hurtBy = aa;
                                 StartCoroutine_Auto(charCont ());
                                 myRigid.velocity = aa.transform.root.right * -40;
                                 standing = false;
@@ -874,14 +874,11 @@ public class heroS : MonoBehaviour
                          if(villian == true)
                          if (Input.touchCount > 0)
         {       
-            float wx = Input.GetTouch(0).position.x;
-        
-            Vector3 pos = new Vector3(wx, Input.GetTouch(0).position.y, 5.0f);
+            Vector3 pos = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 5.0f);
             
             Ray ray = Camera.main.ScreenPointToRay(pos);
             
-            Touch touch = new Touch();
-            touch = Input.GetTouch(0);
+            Touch touch = Input.GetTouch(0);
             
             if (touch.phase == TouchPhase.Began) 
             {       

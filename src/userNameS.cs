@@ -17,8 +17,7 @@ public class userNameS : MonoBehaviour
 
     public virtual void OnLevelWasLoaded()
     {
-        GameObject currentUserObject;
-        currentUserObject = GameObject.Find("currentUser");
+        GameObject currentUserObject = GameObject.Find("currentUser");
         username = ((currentUserS) currentUserObject.GetComponent(typeof(currentUserS))).userName;
     }
 

@@ -227,14 +227,14 @@ public class villianS : MonoBehaviour
 
         if (r1 == 1)
         {
-            GameObject hand = (GameObject)Instantiate(attackSnd1, myT.position, myT.rotation);
-            Destroy(hand, 1);
+            GameObject sound = (GameObject)Instantiate(attackSnd1, myT.position, myT.rotation);
+            Destroy(sound, 1);
         }
 
         if (r1 == 2)
         {
-            GameObject hand = (GameObject)Instantiate(attackSnd2, myT.position, myT.rotation);
-            Destroy(hand, 1);
+            GameObject sound = (GameObject)Instantiate(attackSnd2, myT.position, myT.rotation);
+            Destroy(sound, 1);
         }
 
         swordParticlesV.GetComponent<ParticleSystem>().emissionRate = 300;
@@ -360,8 +360,8 @@ public class villianS : MonoBehaviour
     {
         if (aa.gameObject.name == "hLegCollider" || aa.gameObject.name == "hHandCollider" || aa.gameObject.name == "swordHero")
         {
-            GameObject vv = (GameObject)Instantiate(blood, aa.transform.position, myT.rotation);
-            Destroy(vv, 1.5f);
+            GameObject bld = (GameObject)Instantiate(blood, aa.transform.position, myT.rotation);
+            Destroy(bld, 1.5f);
             Instantiate(pain2snd, myT.position, myT.rotation);
             standing = false;
             walking = false;
