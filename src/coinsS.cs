@@ -54,7 +54,7 @@ public class coinsS : MonoBehaviour
         // The collider turns on only after the scatter, and the Rigidbody is removed so physics no
         // longer acts against the Translate homing.
         gameObject.GetComponent<SphereCollider>().enabled = true;
-        Destroy((Rigidbody) GetComponent(typeof(Rigidbody)));
+        Destroy(GetComponent(typeof(Rigidbody)));
         gotoTar = true;
         // A coin that has not reached the collector within one second is destroyed without adding
         // points.

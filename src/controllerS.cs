@@ -294,8 +294,8 @@ public class controllerS : MonoBehaviour
         yield return new WaitForEndOfFrame();
         for (int u = 0; u < eny.Length; u++)
         {
-            Destroy(((Animation)eny[u].GetComponent(typeof(Animation))));
-            Destroy(((enemyA)eny[u].GetComponent(typeof(enemyA))));
+            Destroy(eny[u].GetComponent(typeof(Animation)));
+            Destroy(eny[u].GetComponent(typeof(enemyA)));
         }
     }
     public void btn()

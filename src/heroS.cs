@@ -563,9 +563,9 @@ public class heroS : MonoBehaviour
             {
                         controller.GetComponent<AudioSource> ().Stop ();
                     yield return new WaitForSeconds(1);
-                        Destroy((BoxCollider)GetComponent(typeof(BoxCollider)));
+                        Destroy(GetComponent(typeof(BoxCollider)));
 
-                        Destroy((SphereCollider)GetComponent(typeof(SphereCollider)));
+                        Destroy(GetComponent(typeof(SphereCollider)));
                         controller.SendMessage ("losed");
                         ((controllerS) controller.GetComponent(typeof(controllerS))).StartCoroutine(deleteLeftOverE ());
                   Destroy(gameObject);
@@ -602,7 +602,7 @@ public class heroS : MonoBehaviour
                                         StartCoroutine_Auto(painingFun ());
                         }
                         if (aa.gameObject.tag == "chariot") {
-                                Destroy((SphereCollider)aa.GetComponent(typeof(SphereCollider)));
+                                Destroy(aa.GetComponent(typeof(SphereCollider)));
                                 chariotCurrent = aa.gameObject;
                                 aa.GetComponent<Animation>().Play ("walk");
                                 chariotCharPos = GameObject.Find ("chariotCharPos");

@@ -105,7 +105,7 @@ public abstract class GameTest : IDisposable
         return Get<heroS>("hero");
     }
 
-    // Errors other than those the first commit is known to log (GAPS.md, section 5).
+    // Errors other than the two the game is known to log: blst sent to a coin, and multiTouchS.alm, which no script holds.
     protected static void NoErrors()
     {
         string[] errors = Host.log.Where(l => !l.StartsWith("Log:") && !l.Contains("blst has no receiver") && !l.Contains("multiTouchS.alm")).ToArray();
