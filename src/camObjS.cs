@@ -25,12 +25,8 @@ public class camObjS : MonoBehaviour
         {
             Vector3 pos = myT.position;
             pos.x = heroT.position.x;
-            myT.position = pos;
             // For example, a hero at (3, 1, 10) puts this object at (3, 1.5, 11).
-            pos = myT.position;
             pos.y = heroT.position.y + 0.5f;
-            myT.position = pos;
-            pos = myT.position;
             pos.z = heroT.position.z + 1;
             myT.position = pos;
         }

@@ -22,11 +22,7 @@ public class catapulTarS : MonoBehaviour
             // example, a hero at (4, y, 30) gives an x between 2 and 6 and a z between 29 and 31.
             Vector3 pos = transform.position;
             pos.x = Random.Range(hero.transform.position.x - 2, hero.transform.position.x + 2);
-            transform.position = pos;
-            pos = transform.position;
             pos.y = 0;
-            transform.position = pos;
-            pos = transform.position;
             pos.z = Random.Range(hero.transform.position.z - 1, hero.transform.position.z + 1);
             transform.position = pos;
         }

@@ -79,13 +79,13 @@ public class guiS : MonoBehaviour
 		if (scene == 0) {
 
 
-			healthIn.GetComponent<GUITexture>().enabled = false;
-			healthOut.GetComponent<GUITexture>().enabled = false;
-			guiDown.GetComponent<GUITexture>().enabled = false;
-			arrow.GetComponent<GUITexture>().enabled = false;
-			ball.GetComponent<GUITexture>().enabled = false;
-			carpet.GetComponent<GUITexture>().enabled = false;
-			carpetX.GetComponent<GUITexture>().enabled = false;
+			healthIn.enabled = false;
+			healthOut.enabled = false;
+			guiDown.enabled = false;
+			arrow.enabled = false;
+			ball.enabled = false;
+			carpet.enabled = false;
+			carpetX.enabled = false;
 		}
 	 
 		ww = Screen.width / 2;
@@ -110,26 +110,26 @@ public class guiS : MonoBehaviour
 		hitPos.y = 0.1f;
 		hitTxr.transform.position = hitPos;
 
-	    ball.GetComponent<GUITexture>().enabled = false;
+	    ball.enabled = false;
 		heroS hero_script = (heroS) this.hero.GetComponent(typeof (heroS));
 		hero_script.arm1.GetComponent<SphereCollider> ().enabled = false;
 
-		arrow.GetComponent<GUITexture>().enabled = false;
+		arrow.enabled = false;
 
 		hero_script.arm2.GetComponent<SphereCollider> ().enabled = false;
 
-		carpet.GetComponent<GUITexture>().enabled = false;
+		carpet.enabled = false;
 
 		hero_script.arm3.GetComponent<SphereCollider> ().enabled = false;
 
 		if (scene == 2) {
-			ball.GetComponent<GUITexture>().enabled = true;
+			ball.enabled = true;
 			hero_script.arm1.GetComponent<SphereCollider> ().enabled = true;
 		}
 		if (scene == 3) {
-			ball.GetComponent<GUITexture>().enabled = true;
+			ball.enabled = true;
 			hero_script.arm1.GetComponent<SphereCollider> ().enabled = true;
-			arrow.GetComponent<GUITexture>().enabled = true;
+			arrow.enabled = true;
 			hero_script.arm2.GetComponent<SphereCollider> ().enabled = true;
 		}
 		
@@ -316,7 +316,7 @@ public class guiS : MonoBehaviour
 
 
 	public virtual void cc() {
-		lit.GetComponent<GUITexture>().enabled = false; 
+		lit.enabled = false; 
 	}
 
 	public virtual void LateUpdate() {
@@ -367,9 +367,9 @@ public class guiS : MonoBehaviour
 		joyRect.x = -120 ;
 		joy.pixelInset = joyRect;
 
-		joyBg.GetComponent<GUITexture>().enabled = true;
-		joy.GetComponent<GUITexture>().enabled = true;
-		hitTxr.GetComponent<GUITexture>().enabled = true;
+		joyBg.enabled = true;
+		joy.enabled = true;
+		hitTxr.enabled = true;
 	}
 	
 	public virtual void OnGUI() {
@@ -381,15 +381,15 @@ public class guiS : MonoBehaviour
 			Time.timeScale = 0;
 			if (GUI.Button(new Rect(Screen.width / 3, Screen.width / 1, Screen.width / 3, Screen.width / 3 / 3), " ", continu)) {
 				if (this.arm1Unlk) {
-				ball.GetComponent<GUITexture>().enabled = true;
+				ball.enabled = true;
 			}
 			if (this.arm2Unlk) {
-				arrow.GetComponent<GUITexture>().enabled = true;
+				arrow.enabled = true;
 				heroS hero_script = (heroS) this.hero.GetComponent(typeof (heroS));
 				hero_script.arm2.GetComponent<SphereCollider> ().enabled = true;
 			}
 			if (this.arm3Unlk) {
-				carpet.GetComponent<GUITexture>().enabled = true;
+				carpet.enabled = true;
 				heroS hero_script = (heroS) this.hero.GetComponent(typeof (heroS));
 				hero_script.arm3.GetComponent<SphereCollider> ().enabled = true;
 			}
