@@ -82,9 +82,9 @@ public class catapulBallS : MonoBehaviour
                 hasLanded = true;
             }
 
-            // Waiting for the next physics step keeps the widened collider in place while it
-            // runs.
-            yield return new WaitForFixedUpdate();
+            // Waiting until the end of the frame keeps the widened collider in place for that
+            // frame.
+            yield return new WaitForEndOfFrame();
             GetComponent<SphereCollider>().radius = 6;
             Destroy(gameObject);
         }

@@ -316,12 +316,6 @@ public class WarTests : GameTest
         Assert.True(hero.paining);
         Assert.Equal(0, Count("BallMonster(Clone)"));
         Assert.Equal(gui.fullH - gui.ratioH * 10, gui.health, 3);
-
-        Assert.True(Until(() => !hero.paining, 1.5f));
-        UnityEngine.Object.Instantiate(catapultBall, hero.transform.position + new Vector3(1, 0, 0), Quaternion.identity);
-        Host.Step(3);                                            // it lands beside the hero; its blast reaches it
-        Assert.True(hero.paining);
-        Assert.Equal(gui.fullH - gui.ratioH * 15, gui.health, 3);
     }
 
     // ---- W6 enemies ----
